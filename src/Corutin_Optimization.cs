@@ -3,7 +3,7 @@ using System.Collections.Generic;
   
 using UnityEngine;
 
-public class Corutin_Optimization : MonoBehaviour {
+namespace Corutin_Optimization {
     /// <summary>
     /// Hands out one shared WaitForSeconds per distinct delay, so repeated waits don't allocate a
     /// new one each time.

@@ -1,0 +1,98 @@
+// Stand-in for the Unity engine (UnityEngine): the built-in components and assets the scripts use.
+// Art and sound are blank placeholders; physics is not simulated (the host delivers contacts).
+using System;
+
+namespace UnityEngine
+{
+    public class Sprite : Object { }
+
+    public class Material : Object
+    {
+        public Color color { get; set; }
+        public void SetFloat(string name, float value) { }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get { return 1f; } }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip { get; set; }
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void UnPause() { isPlaying = true; }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal string state;
+        public bool IsName(string name) { return state == name; }
+    }
+
+    /// <summary>Plays no animation; the state is the last trigger set.</summary>
+    public class Animator : Behaviour
+    {
+        string state = "Idle";
+        public float speed { get; set; }
+        public bool applyRootMotion { get; set; }
+        public void SetTrigger(string name) { state = name; }
+        public void SetBool(string name, bool value) { }
+        public void SetFloat(string name, float value) { }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { state = state }; }
+    }
+
+    public class ParticleSystem : Component
+    {
+        public void Play() { }
+        public void Stop() { }
+        public void Clear() { }
+    }
+
+    public class Camera : Behaviour
+    {
+        public float orthographicSize { get; set; }
+    }
+
+    public class Renderer : Component
+    {
+        readonly Material own = new Material();
+        public Material material { get { return own; } }
+    }
+
+    public class Rigidbody : Component
+    {
+        public bool isKinematic { get; set; }
+    }
+
+    public class Collider : Component { }
+
+    /// <summary>Moves the object as asked; the host says whether it stands on the ground.</summary>
+    public class CharacterController : Collider
+    {
+        public bool isGrounded { get; set; } = true;
+        public void Move(Vector3 motion) { transform.position += motion; }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        /// <summary>The scene changes at the end of the frame.</summary>
+        public static void LoadScene(string sceneName) { Engine.RequestScene(sceneName); }
+    }
+}
+
+namespace UnityEngine.Audio
+{
+    public class AudioMixer : Object { }
+}
+
+namespace UnityEngine.AI
+{
+    public class NavMeshAgent : Behaviour { }
+}
