@@ -16,6 +16,8 @@ namespace Play
             switch (name)
             {
                 case "Intro": Intro(s); return true;
+                case "Scene1": Manager(s); return true;
+                case "Main": Manager(s); return true;
                 default: return false;
             }
         }
