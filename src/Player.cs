@@ -37,6 +37,9 @@ public class Player : MonoBehaviour
 
     [HideInInspector]
     public ObscuredInt direction = 1;
+    // The values of direction: 1 runs along +x, 2 along +z, 3 along -x, 4 along -z.
+    public static class Direciton { public const int right = 1, left = 3; }
+    public static class RotateDir { public const int Front = 1, Right = 2, Back = 3, Left = 4; }
 
     [HideInInspector]
     public ObscuredBool ladderCheck = false;

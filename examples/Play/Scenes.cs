@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 namespace Play
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         static JsonData menu;
 
@@ -16,10 +16,17 @@ namespace Play
             switch (name)
             {
                 case "Intro": Intro(s); return true;
-                case "Scene1": Manager(s); return true;
-                case "Main": Manager(s); return true;
-                default: return false;
+                case "Scene1": Scene1(s); return true;
+                case "Main": Main(s); return true;
+                case "Dev": Dev(s); return true;
             }
+            int stage;
+            if (name.StartsWith("Stage") && int.TryParse(name.Substring(5), out stage) && stage >= 1 && stage <= 12)
+            {
+                Stage(s, stage);
+                return true;
+            }
+            return false;
         }
 
         // The scenes' own labels are the Korean text.

@@ -96,3 +96,9 @@ namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour { }
 }
+
+namespace UnityEngine
+{
+    /// <summary>Marks a public field the inspector does not show; it is still filled as the scene holds it.</summary>
+    public sealed class HideInInspector : Attribute { }
+}

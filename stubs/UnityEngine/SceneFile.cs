@@ -11,6 +11,7 @@ namespace UnityEngine
     public sealed class SceneFile
     {
         readonly List<Component> declared = new List<Component>();
+        readonly HashSet<Tuple<Component, string>> unset = new HashSet<Tuple<Component, string>>();
 
         public string Name { get; private set; }
 
@@ -42,6 +43,12 @@ namespace UnityEngine
             return go.GetComponent<T>() ?? go.AddComponent<T>();
         }
 
+        /// <summary>Fields the scene leaves empty (null), where a script tests for that.</summary>
+        public void Unset(Component script, params string[] fields)
+        {
+            foreach (string f in fields) unset.Add(Tuple.Create((Component)script, f));
+        }
+
         /// <summary>The scene's declared component of that type, if it holds one.</summary>
         public T Get<T>() where T : Component
         {
@@ -56,7 +63,8 @@ namespace UnityEngine
             for (int i = 0; i < built.Count; i++)
                 foreach (MonoBehaviour script in built[i].components.OfType<MonoBehaviour>().ToList())
                     foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-                        if (f.GetValue(script) == null) f.SetValue(script, Fill(f.FieldType, f.Name));
+                        if (f.GetValue(script) == null && !unset.Contains(Tuple.Create((Component)script, f.Name)))
+                            f.SetValue(script, Fill(f.FieldType, f.Name));
         }
 
         object Fill(Type type, string name)

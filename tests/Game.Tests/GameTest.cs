@@ -20,6 +20,17 @@ namespace Game.Tests
             return GameManager.gameManager.menu[row][GameManager.gameManager.nation].ToString();
         }
 
+        /// <summary>A new player signs up as a guest on the Intro and chooses a nickname (the prologue is then asked for).</summary>
+        protected static void SignUp(string nickname = "Tester1")
+        {
+            Host.Start();
+            Host.Wait(5);
+            Host.Tap("Intro.CustomLogin");
+            Host.Type("Intro.nickNameText", nickname);
+            Host.Tap("Intro.Nick");
+            Host.Tap("Intro.NickNameSet");
+        }
+
         protected static T Find<T>() where T : Component
         {
             return Host.Find<T>();
