@@ -5,7 +5,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using Assets.SimpleAndroidNotifications;
 using BackEnd;
+using EasyMobile;
+using GoogleMobileAds.Api;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -29,6 +32,9 @@ namespace Play
             BackendConsole.Reset();
             TestStore.Reset();
             PlayGamesPlatform.Reset();
+            RewardBasedVideoAd.Reset();
+            NotificationManager.Scheduled.Clear();
+            Sharing.Shared.Clear();
             contacts.Clear();
             shown.Clear();
             // A new process starts with the scripts' static fields empty.
