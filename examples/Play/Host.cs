@@ -11,6 +11,7 @@ using EasyMobile;
 using GoogleMobileAds.Api;
 using GooglePlayGames;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -72,8 +73,9 @@ namespace Play
         {
             string[] parts = target.Split('.');
             Component c = Find(parts[0]);
-            MethodInfo m = c.GetType().GetMethods().First(x => x.Name == parts[1] && x.GetParameters().Length == (arg == null ? 0 : 1));
-            object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+            // An event-system handler (OnDrag...) gets the pointer's event data, as the event system passes it.
+            MethodInfo m = c.GetType().GetMethods().First(x => x.Name == parts[1] && x.GetParameters().Count(p => p.ParameterType != typeof(PointerEventData)) == (arg == null ? 0 : 1));
+            object[] args = m.GetParameters().Length == 0 ? null : new[] { arg == null ? new PointerEventData() : Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
             try { m.Invoke(c, args); }
             catch (TargetInvocationException e) { Engine.Errors.Add(e.InnerException); Console.WriteLine("Exception: " + e.InnerException); }
             Engine.Frame();
@@ -156,6 +158,7 @@ namespace Play
                 case "type": Type(w[1], w.Length > 2 ? w[2] : ""); break;
                 case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "touch": Touch(w[1], w[2]); break;
+                case "mouse": Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), 0); break;
                 case "stick": Stick(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest, true); break;
                 case "release": Key(rest, false); break;
@@ -163,7 +166,7 @@ namespace Play
                 case "show":
                     foreach (Text t in Shown()) Print(t);
                     return;
-                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | stick X Y | key Name | release Name | show | scene Name"); return;
+                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name"); return;
             }
             PrintChanged();
         }
