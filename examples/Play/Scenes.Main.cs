@@ -7,6 +7,7 @@ namespace Play
         static void Main(SceneFile s)
         {
             Manager(s);
+            s.Add<Hack_Detector>();
         }
     }
 }
