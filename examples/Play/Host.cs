@@ -115,8 +115,10 @@ namespace Play
             Engine.Frame();
         }
 
+        // A contact holds only while both objects are active: a hidden one neither touches nor is touched.
         static void Deliver(GameObject a, GameObject b, string message)
         {
+            if (!a.activeInHierarchy || !b.activeInHierarchy) return;
             Engine.SendToObject(a, message, ColliderOf(b));
             Engine.SendToObject(b, message, ColliderOf(a));
         }

@@ -17,5 +17,8 @@ public class Joystick : MonoBehaviour
 
 public class FloatingJoystick : Joystick
 {
-    public void Teest() { }
+    /// <summary>The game's own addition, called when the controls are laid out (at Start and after
+    /// they swap sides): the stick lets go, as on a finger's release, so it rests where the
+    /// layout puts it.</summary>
+    public void Teest() { Hold(0, 0); }
 }
