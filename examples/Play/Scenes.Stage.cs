@@ -27,13 +27,11 @@ namespace Play
             playerControler.animator = model.AddComponent<Animator>();
             Item item = s.Add<Item>();
             item.what_Stage = number;
-            GameObject[] heroes = new GameObject[16];
-            string[] heroNames = { "black_knight", "white_knight", "king_knight", "king_women_knigh", "king_Sentry", "skeleton_king", "skeleton_knight", "skeleton_Sentry", "grand", "skeleton", "merry", "duver", "durabel", "king", "queen", "princess" };
-            for (int i = 0; i < 16; i++)
+            foreach (string name in new[] { "black_knight", "white_knight", "king_knight", "king_women_knigh", "king_Sentry", "skeleton_king", "skeleton_knight", "skeleton_Sentry", "grand", "skeleton", "merry", "duver", "durabel", "king", "queen", "princess" })
             {
-                heroes[i] = s.Object(heroNames[i], model.transform, null, false);
-                heroes[i].AddComponent<Renderer>();
-                typeof(Item).GetField(heroNames[i]).SetValue(item, heroes[i]);
+                GameObject hero = s.Object(name, model.transform, null, false);
+                hero.AddComponent<Renderer>();
+                typeof(Item).GetField(name).SetValue(item, hero);
             }
 
             // Camera (a pivot at the tower's axis that turns at each corner), light, ambience.
@@ -128,6 +126,7 @@ namespace Play
             clear.image2 = s.Part<Image>("clearFade", clearObject.transform, false);
             clear.backGoundSound = music;
             StageLabels(s, item, clearObject, "clearTime_Text", "bestTime_Text", "new_text", "reward_Text", "reward_x2_Text", "reward_x2_Text_2");
+            item.new_text.text = "NEW";
             item.chr_Bonus_Text = Label(s, "chr_Bonus_Text", clearObject, -1, false);
             item.reward_x2_Image = s.Part<Image>("reward_x2_Image", clearObject.transform);
             item.reward_x2_Image_2 = s.Part<Image>("reward_x2_Image_2", clearObject.transform);
@@ -321,7 +320,8 @@ namespace Play
             }
         }
 
-        // Stage 1's tutorial: its hints start hidden, nine step triggers lie along the floors.
+        // Stage 1's tutorial: its hints start hidden, its nine step triggers lie along the floor
+        // (all inside it, so they go when it turns itself off for a player past stage 1).
         static Tutorial_Stage1 StageTutorial(SceneFile s, UI ui, GameObject inven, GameObject chatPanel)
         {
             GameObject tutorialObject = s.Object("Tutorial_Stage1");
@@ -338,7 +338,7 @@ namespace Play
             tutorial.invenFade = s.Part<Image>("invenFade", tutorialObject.transform, false);
             tutorial.move_end = Label(s, "move_end", tutorialObject);
             for (int i = 0; i < 9; i++)
-                s.Add<Tutorial_Collider>(StagePiece(s, "Tutorial_Collider", null, null, -8f + 2f * i, 0.5f));
+                s.Add<Tutorial_Collider>(StagePiece(s, "Tutorial_Collider", tutorialObject.transform, null, -8f + 2f * i, 0.5f));
             return tutorial;
         }
     }
