@@ -523,12 +523,12 @@ public class MainServer_Stage : MonoBehaviour
                     stage12_Icon.sprite = sprites_Lock;
                 }
                 break;
-            // Value 13 runs the chain only up to Stage11_On, then sets the star sprite on icons 11
-            // and 12 directly. This swaps the sprite only, without the position and scale change
-            // that Chage_Star applies.
+            // Value 13 runs the whole chain, then sets the star sprite on icons 11 and 12 directly.
+            // This swaps the sprite only, without the position and scale change that Chage_Star
+            // applies.
             case 13:
                 {
-                    Stage11_On();
+                    Stage12_On();
                     stage11_Icon.sprite = sprites_Star;
                     stage12_Icon.sprite = sprites_Star;
                 }
@@ -943,8 +943,7 @@ public class MainServer_Stage : MonoBehaviour
     #endregion
     #region Stage 11 진행도 흰색 By. ex) 현재/전체 (숫자)
     /// <summary>
-    /// Lights stage 11, runs the chain below it, then stars icon 10. It is also the entry point
-    /// when the stored stage is 13.
+    /// Lights stage 11, runs the chain below it, then stars icon 10.
     /// </summary>
     public void Stage11_On()
     {

@@ -142,9 +142,9 @@ public class Main_Server_Chr_Select : MonoBehaviour
     }
     public void Start()
     {
-        // The stored "current_character" is a decimal string matching card_index 0 to 15. "2" and
-        // any value not listed call no hero method, so the king_knight chosen in Awake stays as
-        // current_Chr and card_index, current_Level and current_count keep their earlier values.
+        // The stored "current_character" is a decimal string matching card_index 0 to 15. A value
+        // not listed calls no hero method, so the king_knight chosen in Awake stays as current_Chr
+        // and card_index, current_Level and current_count keep their earlier values.
         switch (publicTable_Json["rows"][0]["current_character"]["N"].ToString())
         {
             case "0":
@@ -152,6 +152,9 @@ public class Main_Server_Chr_Select : MonoBehaviour
                 break;
             case "1":
                 White_knight();
+                break;
+            case "2":
+                King_knight();
                 break;
             case "3":
                 King_women_knigh();

@@ -252,8 +252,7 @@ public class Setting : MonoBehaviour
                 break;
         }
 
-        // Any failure, including the 200 case above, also shows the network message. It replaces
-        // the text set in the switch.
+        // Any failure also shows the network message.
         if (!check_Google.IsSuccess())
         {
             mainServer.warningPopUp.SetActive(true);

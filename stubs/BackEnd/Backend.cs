@@ -130,7 +130,7 @@ namespace BackEnd
                     if (string.IsNullOrEmpty(token))
                         return Server.Fail("400", "empty token");
                     if (Server.Accounts.Any(account => account.GoogleToken == token))
-                        return Server.Fail("200", "token already linked to an account");
+                        return Server.Ok(Server.NewObject(), "200");
                     return Server.Ok(Server.NewObject(), "204");
                 });
             }
