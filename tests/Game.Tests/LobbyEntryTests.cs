@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BackEnd;
 using Play;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -45,7 +44,8 @@ namespace Game.Tests
             Assert.False(stage.stage4_Start_Shadow.enabled);
             Assert.Equal("BEST TIME\n01:05:50", stage.stage1_BestTime.text);
             Assert.Equal("BEST TIME", stage.stage2_BestTime.text);
-            Assert.Empty(Engine.Errors);
+            Host.Wait(9);
+            Assert.Empty(UnityEngine.Engine.Errors);
         }
 
         [Fact]
