@@ -49,6 +49,8 @@ namespace Play
             LobbyLabels(s, tr, lobby, "shop:122 notice_Board:12 character:13 inventory:14 setting:54 map_of_the_tower:38 quest:83");
             level.startButton = s.Object("startButton", lobby.transform);
             level.buttonImage = startImage.StartButton = level.startButton.AddComponent<Image>();
+            startImage.StartFirstImage = startImage.StartButton.sprite = new Sprite { name = "StartFirstImage" };
+            startImage.StartSecondImage = new Sprite { name = "StartSecondImage" };
             level.text = tr.game_Start = Label(s, "game_Start", level.startButton, 36);
             level.settingButton = s.Object("settingButton", lobby.transform);
             level.fadeImage = s.Part<Image>("fadeImage", null, false);

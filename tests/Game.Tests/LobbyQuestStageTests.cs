@@ -74,6 +74,7 @@ namespace Game.Tests
             Lobby();
             LevelMove level = Find<LevelMove>();
             ChageLevelImage start = Find<ChageLevelImage>();
+            Assert.Same(start.StartFirstImage, start.StartButton.sprite);
             Host.Tap("LevelMove.MoveLevel");
             Host.Wait(0.5f);
             Assert.True(level.levelImage.activeSelf);
