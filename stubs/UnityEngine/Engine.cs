@@ -248,6 +248,7 @@ namespace UnityEngine
         /// <summary>Loads a scene now: everything not kept with DontDestroyOnLoad goes, then the scene is built and wakes.</summary>
         public static void LoadScene(string name)
         {
+            Console.WriteLine("[scene " + name + "]");
             SceneFile scene = new SceneFile(name);
             foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keepOnLoad).ToList()) Destroy(go);
             building = new List<GameObject>();
@@ -267,7 +268,6 @@ namespace UnityEngine
             }
             if (!known) throw new ArgumentException("Scene '" + name + "' couldn't be loaded: it is not in the build.");
             ActiveScene = name;
-            Console.WriteLine("[scene " + name + "]");
         }
     }
 
