@@ -976,7 +976,7 @@ public class RankController : MonoBehaviour
     #region public void Rank_Stage9()
 
     /// <summary>
-    /// Same flow as stage 1, but this one keeps nine characters of the best time label.
+    /// Same flow as stage 1, with stage 9 keys, label and board id.
     /// </summary>
     public void Rank_Stage9()
     {
@@ -992,9 +992,7 @@ public class RankController : MonoBehaviour
 
         if (mainServer_Stage.stage9_BestTime.text != "BEST TIME")
         {
-            // Nine characters are taken after the ten-character offset, so the label must be at
-            // least nineteen long.
-            bestTime.text = mainServer_Stage.stage9_BestTime.text.Substring(10, 9);
+            bestTime.text = mainServer_Stage.stage9_BestTime.text.Substring(10, 8);
         }
         else
         {
@@ -1018,7 +1016,7 @@ public class RankController : MonoBehaviour
     #region public void Rank_Stage10()
 
     /// <summary>
-    /// Same flow as stage 1, but this one keeps ten characters of the best time label.
+    /// Same flow as stage 1, with stage 10 keys, label and board id.
     /// </summary>
     public void Rank_Stage10()
     {
@@ -1034,9 +1032,7 @@ public class RankController : MonoBehaviour
 
         if (mainServer_Stage.stage10_BestTime.text != "BEST TIME")
         {
-            // Ten characters are taken after the ten-character offset, so the label must be at
-            // least twenty long.
-            bestTime.text = mainServer_Stage.stage10_BestTime.text.Substring(10, 10);
+            bestTime.text = mainServer_Stage.stage10_BestTime.text.Substring(10, 8);
         }
         else
         {
@@ -1062,8 +1058,7 @@ public class RankController : MonoBehaviour
     #region public void Rank_Stage11()
 
     /// <summary>
-    /// Highlights the stage 11 tab and loads its board id. The best time and counts are read from
-    /// the stage10 label and stage_10 keys.
+    /// Same flow as stage 1, with stage 11 keys, label and board id.
     /// </summary>
     public void Rank_Stage11()
     {
@@ -1078,17 +1073,17 @@ public class RankController : MonoBehaviour
         current_Text = stage11_Text;
 
 
-        if (mainServer_Stage.stage10_BestTime.text != "BEST TIME")
+        if (mainServer_Stage.stage11_BestTime.text != "BEST TIME")
         {
-            bestTime.text = mainServer_Stage.stage10_BestTime.text.Substring(10, 10);
+            bestTime.text = mainServer_Stage.stage11_BestTime.text.Substring(10, 8);
         }
         else
         {
             bestTime.text = "00:00:00";
         }
 
-        challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_10_challenge_Count"]["N"].ToString();
-        success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_10_success_Count"]["N"].ToString();
+        challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_11_challenge_Count"]["N"].ToString();
+        success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_11_success_Count"]["N"].ToString();
         ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
@@ -1096,7 +1091,6 @@ public class RankController : MonoBehaviour
         mainServer_Chr.sb.Remove(0, mainServer_Chr.sb.Length);
 
 
-        // Only this board id differs from stage 10, so the ranking list shown is this tab's own.
         currrent_rank_uuid = "66ffdff0-ffa2-11e8-95b7-a558d0f8fb5d";
         Rank_Set();
     }
