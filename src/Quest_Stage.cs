@@ -53,7 +53,7 @@ public class Quest_Stage : MonoBehaviour
     {
         //캐릭터 스켈레톤 킹
         typeEffect.skeleton_king.text =
-            GameManager.gameManager.menu[32][GameManager.gameManager.nation].ToString();
+            GameManager.gameManager.menu[22][GameManager.gameManager.nation].ToString();
         chat.a = -462.3f;
         chat_object.SetActive(true);
         typeEffect.NextText();

@@ -159,9 +159,10 @@ namespace Play
             typeEffect.chr_main_2 = s.Object("chr_main_2", chatPanel.transform, null, false);
             typeEffect.map = s.Object("map", null, null, false);
             s.Unset(typeEffect, "scene2");
-            // Each quest stage names its own speaker; TypeEffect.Start fills the first one set.
+            // Each quest stage names its own speaker; TypeEffect.Start fills the first one set
+            // (stage 12's is the skeleton king; no stage's dialogue is grand's).
             string[] speakers = { "sentry", "durabal", "duver", "black_knight", "grand", "skeleton_king" };
-            int[] speakerStage = { 3, 6, 9, 11, 12, 12 };
+            int[] speakerStage = { 3, 6, 9, 11, 0, 12 };
             for (int i = 0; i < speakers.Length; i++)
             {
                 if (speakerStage[i] == number) typeof(TypeEffect).GetField(speakers[i]).SetValue(typeEffect, Label(s, speakers[i], chatPanel));
@@ -231,6 +232,15 @@ namespace Play
                 Scene1_Ending ending = s.Add<Scene1_Ending>();
                 ending.background_music = music;
                 ending.clearbox = s.Object("clearbox", null, null, false);
+                // The skeleton king and the princess asleep (lying) at the top; the memory and the
+                // curse's light over the screen start hidden.
+                ending.skeleton_King = s.Object("SkeletonKing", stage[floors].transform);
+                ending.princess = s.Object("Princess", stage[floors].transform);
+                ending.princess.transform.rotation = Quaternion.Euler(0f, 0f, 90f);
+                ending.memory = s.Part<Image>("memory", null, false);
+                ending.memory.color = new Color(1f, 1f, 1f, 0f);
+                ending.curse_Light = s.Part<Image>("curse_Light", null, false);
+                ending.curse_Light.color = new Color(1f, 1f, 1f, 0f);
             }
             else
             {
