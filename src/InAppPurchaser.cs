@@ -123,54 +123,7 @@ public class InAppPurchaser : MonoBehaviour, IStoreListener
 
     public void BuyProductID(string productId)
     {
-        switch (productId)
-        {
-            case productId1:
-                {
-                    MainServer.mainServer_static.InApp_Gem_100(true);
-                    break;
-                }
-            case productId2:
-                {
-                    MainServer.mainServer_static.InApp_Gem_312(true);
-                    break;
-                }
-            case productId3:
-                {
-                    MainServer.mainServer_static.InApp_Gem_525(true);
-                    break;
-                }
-            case productId4:
-                {
-                    MainServer.mainServer_static.InApp_Gem_1060(true);
-                    break;
-                }
-            case productId5:
-                {
-                    MainServer.mainServer_static.InApp_Gem_3210(true);
-                    break;
-                }
-            case productId6:
-                {
-                    MainServer.mainServer_static.InApp_Gem_5500(true);
-                    break;
-                }
-            case productId7:
-                {
-                    MainServer.mainServer_static.Shop_Month_Gem(true);
-                    break;
-                }
-            case productId8:
-                {
-                    MainServer.mainServer_static.Shop_Remove_Ad(true);
-                    break;
-                }
-            case productId9:
-                {
-                    MainServer.mainServer_static.Shop_Unlimited_Map(true);
-                    break;
-                }
-        }
+        storeController.InitiatePurchase(productId); // 결제되면 ProcessPurchase에서 지급
     } //End of Funcion
 
     public void Buy_InApp_Gem_100()

@@ -92,7 +92,7 @@ public class LevelMove : MonoBehaviour
 
     /// <summary>
     /// Needs at least one map, except while the stored stage is still 1, so the first stage can be
-    /// played without maps.
+    /// played without maps, and for a player with unlimited maps.
     /// </summary>
     public void StartTop()
     {
@@ -100,7 +100,7 @@ public class LevelMove : MonoBehaviour
         // int.Parse throws if the map field is missing or not numeric, and then nothing below
         // runs.
         ObscuredInt Map_Number = int.Parse(mainServer.item_Json["rows"][0]["map"]["N"].ToString());
-        if ((int)Map_Number > 0 || mainServer_Chr.character["rows"][0]["stage"]["N"].ToString() == "1")
+        if ((int)Map_Number > 0 || mainServer_Chr.character["rows"][0]["stage"]["N"].ToString() == "1" || mainServer.item_Json["rows"][0].Keys.Contains("Unlimited_Map"))
         {
             // Map_Number is passed here before the fade and scene change begin.
             mainServer.Stage_Map_Reduce(Map_Number);

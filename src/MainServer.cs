@@ -390,6 +390,7 @@ public ObscuredBool review_check = false;
                     param.Add("Unlimited_Map", 1);
 
                     Backend.GameInfo.Update("item", inDate, param);
+                    item_Json = Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON();
 
                     shop_Unlimited_Map.SetActive(false);
 

@@ -95,6 +95,7 @@ public class Main_Ad : MonoBehaviour
     private void Start()
     {
         bPaused = false;
+        mainServer.current_time = DateTime.Parse(Backend.Utils.GetServerTime().GetReturnValuetoJSON()["utcTime"].ToString());
         ad_table = Backend.GameInfo.GetPrivateContents("Ad").GetReturnValuetoJSON();
         if (ad_table["rows"].Count == 0)
         {
