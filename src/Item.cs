@@ -1197,6 +1197,7 @@ public class Item : MonoBehaviour {
                 {
 
                 });
+            }
                 switch (what_Stage)
                 {
                     case 1:
@@ -1236,7 +1237,6 @@ public class Item : MonoBehaviour {
                         GameManager.gameManager.MoveStage12Scene();
                         break;
                 }
-            }
         }
     }
     #endregion

@@ -116,6 +116,7 @@ namespace Play
             StageLabels(s, item, deathPopup, "floor_reward_Text");
             StageLabels(s, tr, deathPopup, "retry");
             item.gem_warnning = s.Object("gem_warnning", null, null, false);
+            Label(s, "gem_warnning_text", item.gem_warnning, 129);
 
             GameObject clearObject = s.Object("ClearPopup", null, null, false);
             ClearPopup clear = s.Add<ClearPopup>(clearObject);
