@@ -165,10 +165,11 @@ namespace Play
                 case "key": Key(rest, true); break;
                 case "release": Key(rest, false); break;
                 case "scene": Engine.LoadScene(rest); break;
+                case "network": BackendConsole.ConnectionLost = rest == "off"; break;
                 case "show":
                     foreach (Text t in Shown()) Print(t);
                     return;
-                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name"); return;
+                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name | network off|on"); return;
             }
             PrintChanged();
         }
