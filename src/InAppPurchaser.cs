@@ -123,7 +123,7 @@ public class InAppPurchaser : MonoBehaviour, IStoreListener
 
     public void BuyProductID(string productId)
     {
-        storeController.InitiatePurchase(productId); // 결제되면 ProcessPurchase에서 지급
+        storeController.InitiatePurchase(productId); // the goods come through ProcessPurchase once paid
     } //End of Funcion
 
     public void Buy_InApp_Gem_100()
