@@ -800,7 +800,7 @@ public ObscuredBool review_check = false;
     public void Shop_Initialization_Probability()
     { //확률 초기화
         decrease_coin_or_gem = "gem";
-        CheckPurchasePopUp_Text.text = GameManager.gameManager.menu[103][GameManager.gameManager.nation].ToString();//"보석 500개를 사용해, 닉네임을 변경할까요?";
+        CheckPurchasePopUp_Text.text = GameManager.gameManager.menu[127][GameManager.gameManager.nation].ToString();//"보석 400개를 사용해, 스테이지 도전 횟수와 성공 횟수를 초기화할까요?";
         increase_what = "initialization_probability";
         layer_one = 3;
         consumption = 400;
@@ -1690,6 +1690,7 @@ public ObscuredBool review_check = false;
 
     public void Purchase()
     { // 구매시 코인 or 보석 차감 함수
+        ObscuredBool random_box = random_check; // read before Set_Panrent2 (below, for heroes) clears random_check
 
         var bro2 = Backend.GameInfo.GetPrivateContents("item");
 
@@ -2355,6 +2356,7 @@ public ObscuredBool review_check = false;
                         }
 
                         chr_num = false;
+                        set_hp_x = 1;
                         mainServer_Chr.Level_Read();
                         mainServer_Chr.CheckZero();
 
@@ -2434,7 +2436,7 @@ public ObscuredBool review_check = false;
                 param_log.Add("What_Purchase", increase_what);
                 param_log.Add("Consumption", (double)consumption);
 
-                if (random_check == true)
+                if (random_box == true)
                 {
                     param_log.Add("Random", true);
                 }
@@ -2457,7 +2459,7 @@ public ObscuredBool review_check = false;
                     Backend.GameInfo.InsertLog("Purchase_Gem", param_log, callback => { });
                 }
 
-                if (random_check == false && increase_what != "nickname_change")
+                if (random_box == false && increase_what != "nickname_change")
                 { // 별도의 랜덤 캐릭터가 아닐때 코인 사운드
                     mainSound.CoinSound();
 

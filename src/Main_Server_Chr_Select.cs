@@ -998,6 +998,7 @@ public class Main_Server_Chr_Select : MonoBehaviour
     /// </summary>
     public void Set_Panrent2()
     {
+        mainServer.random_check = false; // a random box's purchase ends here, bought, refused or cancelled
         startarrow.SetActive(false);
         if (current_Card != null)
         {
