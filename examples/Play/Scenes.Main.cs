@@ -121,7 +121,7 @@ namespace Play
             Setting setting = s.Add<Setting>(settings);
             s.Unset(setting, "ui"); // the stage scenes' UI
             foreach (string button in new[] { "button_Music_On", "button_Music_Off", "button_Sfx_On", "button_Sfx_Off", "joyStick_Right", "joyStick_Left", "push_On", "push_Off" })
-                LobbyField(setting, button, s.Object(button, settings.transform));
+                Field(setting, button, s.Object(button, settings.transform));
             setting.materVolumeSlider = s.Part<Slider>("materVolumeSlider", settings.transform);
             setting.google_Image = s.Part<Image>("google_Image", settings.transform);
             setting.google_Text = tr.google_Connection = Label(s, "google_Connection", setting.google_Image.gameObject, 52);
@@ -144,10 +144,10 @@ namespace Play
             for (int i = 1; i <= 6; i++)
             {
                 string suffix = i == 1 ? "" : "_" + i;
-                LobbyField(tr, "looking_for_innocence" + suffix, Label(s, "looking_for_innocence" + suffix, questPanel)).text = Ko(2) + (i == 1 ? "" : i.ToString());
-                LobbyField(tr, "poisoned" + suffix, Label(s, "poisoned" + suffix, questPanel)).text = Ko(139) + (i == 1 ? "" : i.ToString());
-                LobbyField(tr, "innocence_explnation" + suffix, Label(s, "innocence_explnation" + suffix, questPanel)).text = Ko(142) + tiers[i - 1] + Ko(143);
-                LobbyField(tr, "poisoned_explnation" + suffix, Label(s, "poisoned_explnation" + suffix, questPanel)).text = Ko(140) + tiers[i - 1] + Ko(141);
+                Field(tr, "looking_for_innocence" + suffix, Label(s, "looking_for_innocence" + suffix, questPanel)).text = Ko(2) + (i == 1 ? "" : i.ToString());
+                Field(tr, "poisoned" + suffix, Label(s, "poisoned" + suffix, questPanel)).text = Ko(139) + (i == 1 ? "" : i.ToString());
+                Field(tr, "innocence_explnation" + suffix, Label(s, "innocence_explnation" + suffix, questPanel)).text = Ko(142) + tiers[i - 1] + Ko(143);
+                Field(tr, "poisoned_explnation" + suffix, Label(s, "poisoned_explnation" + suffix, questPanel)).text = Ko(140) + tiers[i - 1] + Ko(141);
             }
             LobbyInside(s, quests, questPanel);
 
@@ -165,7 +165,7 @@ namespace Play
             GameObject shop = select.canvas;
             LobbyLabels(s, tr, shop, "exit+2:35 item:125 gem_#8:56 coin_#8:55 or_#14:86 hp_10_Recovery:117 hp_40_Recovery:118 hp_80_Recovery:119 hp_50p_Recovery:120 hp_100p_Recovery:121 etc+2:68 gem_4_houres:58 coin_2_houres:59 map_2_houres:60 random_potion_houres:57 nickname_Change:61 Use_once:64 Number_of_attempts_and_successes:63 Initialize_success_rate:62 only_one_purchase:66 thirty_Day_Package:67 per_day:65 hpsystem:157 hpsystem_2:158 hpsystem_3:159");
             string[] prices = { "gem_100", "₩ 1,000", "gem_312", "₩ 3,000", "gem_525", "₩ 5,000", "gem_1060", "₩ 11,000", "gem_3210", "₩ 33,000", "gem_5500", "₩ 55,000", "month_gem", "₩ 11,000" };
-            for (int i = 0; i < prices.Length; i += 2) LobbyField(tr, prices[i], Label(s, prices[i], shop)).text = prices[i + 1];
+            for (int i = 0; i < prices.Length; i += 2) Field(tr, prices[i], Label(s, prices[i], shop)).text = prices[i + 1];
             server.shop_Month_Gem = s.Object("shop_Month_Gem", shop.transform, null, false);
             server.shop_Remove_Ad = s.Object("shop_Remove_Ad", shop.transform, null, false);
             server.shop_Unlimited_Map = s.Object("shop_Unlimited_Map", shop.transform, null, false);
@@ -180,7 +180,7 @@ namespace Play
             select.card_Parent = s.Object("card_Parent", select.canvas_Chr_My.transform);
             select.content_Parent2 = s.Object("content_Parent2", select.canvas_Chr_Shop.transform);
             foreach (string pack in new[] { "random_Card", "random_Card2", "set1_Card", "set2_Card" })
-                LobbyField(select, pack, s.Object(pack, select.content_Parent2.transform, null, false));
+                Field(select, pack, s.Object(pack, select.content_Parent2.transform, null, false));
             GameObject info = select.canvas_Chr_Info;
             select.level_Text = Label(s, "level_Text", info);
             select.chr_Change_Or_Purchase_Text = Label(s, "chr_Change_Or_Purchase_Text", info);
@@ -207,19 +207,13 @@ namespace Play
             for (int i = 0; i < lobbyHeroes.Length; i++)
             {
                 string h = lobbyHeroes[i];
-                LobbyField(select, h, s.Object(h, hero.transform, null, h == "king_knight"));
-                GameObject card = LobbyField(select, h + "_Card", s.Object(h + "_Card", select.content_Parent.transform));
-                LobbyField(chr, h + "_Image", card.AddComponent<Image>());
-                LobbyField(chr, h + "_Back_Image", s.Part<Image>(h + "_Back_Image", card.transform));
-                LobbyField(chr, h + "_Lv_Text", Label(s, h + "_Lv_Text", card));
-                LobbyField(chr, h + "_Count_Text", Label(s, h + "_Count_Text", card));
+                Field(select, h, s.Object(h, hero.transform, null, h == "king_knight"));
+                GameObject card = Field(select, h + "_Card", s.Object(h + "_Card", select.content_Parent.transform));
+                Field(chr, h + "_Image", card.AddComponent<Image>());
+                Field(chr, h + "_Back_Image", s.Part<Image>(h + "_Back_Image", card.transform));
+                Field(chr, h + "_Lv_Text", Label(s, h + "_Lv_Text", card));
+                Field(chr, h + "_Count_Text", Label(s, h + "_Count_Text", card));
             }
-        }
-
-        static T LobbyField<T>(object script, string field, T value)
-        {
-            script.GetType().GetField(field).SetValue(script, value);
-            return value;
         }
 
         static T LobbyGet<T>(object script, string field)
@@ -238,7 +232,7 @@ namespace Play
                 for (int i = 1; i <= count; i++)
                 {
                     string field = entry.Contains("#") ? p[0] + i : i == 1 ? p[0] : p[0] + "_" + i;
-                    LobbyField(script, field, Label(s, field, parent, int.Parse(p[p.Length - 1])));
+                    Field(script, field, Label(s, field, parent, int.Parse(p[p.Length - 1])));
                 }
             }
         }

@@ -31,7 +31,7 @@ namespace Play
             {
                 GameObject hero = s.Object(name, model.transform, null, false);
                 hero.AddComponent<Renderer>();
-                typeof(Item).GetField(name).SetValue(item, hero);
+                Field(item, name, hero);
             }
 
             // Camera (a pivot at the tower's axis that turns at each corner), light, ambience.
@@ -79,7 +79,7 @@ namespace Play
             foreach (string potion in new[] { "blue", "orange", "red", "purple", "rainbow" })
             {
                 StageLabels(s, item, inven, potion + "_potion_text");
-                typeof(Item).GetField(potion + "_potion_Image").SetValue(item, s.Part<Image>(potion + "_potion_Image", inven.transform));
+                Field(item, potion + "_potion_Image", s.Part<Image>(potion + "_potion_Image", inven.transform));
             }
             Timer timer = s.Add<Timer>();
             timer.text = item.timer_Text = Label(s, "timer", null);
@@ -166,7 +166,7 @@ namespace Play
             int[] speakerStage = { 3, 6, 9, 11, 0, 12 };
             for (int i = 0; i < speakers.Length; i++)
             {
-                if (speakerStage[i] == number) typeof(TypeEffect).GetField(speakers[i]).SetValue(typeEffect, Label(s, speakers[i], chatPanel));
+                if (speakerStage[i] == number) Field(typeEffect, speakers[i], Label(s, speakers[i], chatPanel));
                 else s.Unset(typeEffect, speakers[i]);
             }
             Quest_Stage quest = s.Add<Quest_Stage>();
@@ -191,7 +191,7 @@ namespace Play
             for (int f = 1; f <= 8; f++)
             {
                 stage[f] = f <= floors ? s.Object("stage" + f, null, null, f == 1) : null;
-                if (f <= 7 && stage[f] != null) typeof(Save).GetField("stage" + f).SetValue(save, stage[f]);
+                if (f <= 7 && stage[f] != null) Field(save, "stage" + f, stage[f]);
             }
             Vector3[] corner = { new Vector3(10.65f, 4f, -10.47f), new Vector3(10.47f, 13.8f, 10.65f), new Vector3(-10.57f, 23.5f, 10.49f), new Vector3(-10.47f, 33.3f, -10.63f), new Vector3(10.6f, 43f, -10.43f), new Vector3(10.47f, 52.8f, 10.73f), new Vector3(-10.66f, 62.6f, 10.39f) };
             System.Type[] rotators = { typeof(RotatorColider), typeof(RotatorColider2), typeof(RotatorColider3), typeof(RotatorColider4), typeof(RotatorColider5), typeof(RotatorColider6), typeof(RotatorColider7) };
@@ -201,8 +201,8 @@ namespace Play
                 GameObject turn = s.Object(rotators[f - 1].Name, null, "Cam1");
                 turn.transform.position = corner[f - 1];
                 Component rotator = turn.AddComponent(rotators[f - 1]);
-                rotator.GetType().GetField("stage" + f).SetValue(rotator, stage[f]);
-                rotator.GetType().GetField("stage" + (f + 1)).SetValue(rotator, stage[f + 1]);
+                Field(rotator, "stage" + f, stage[f]);
+                Field(rotator, "stage" + (f + 1), stage[f + 1]);
                 firstTurn = firstTurn ?? (RotatorColider)rotator;
             }
             GameObject top = s.Object("RotatorColider8");
@@ -215,8 +215,8 @@ namespace Play
             for (int f = 5; f <= floors; f++)
             {
                 Component fall = s.Object(falls[f - 5].Name, stage[f].transform).AddComponent(falls[f - 5]);
-                fall.GetType().GetField("stage" + (f - 4)).SetValue(fall, stage[f - 4]);
-                fall.GetType().GetField("stage" + f).SetValue(fall, stage[f]);
+                Field(fall, "stage" + (f - 4), stage[f - 4]);
+                Field(fall, "stage" + f, stage[f]);
             }
             s.Add<VeryBottomFailWall>(s.Object("VeryBottomFailWall")).transform.position = new Vector3(0f, -20f, 0f);
 
@@ -253,7 +253,7 @@ namespace Play
         // A label inside the panel for each named Text field of the script.
         static void StageLabels(SceneFile s, Component script, GameObject panel, params string[] fields)
         {
-            foreach (string field in fields) script.GetType().GetField(field).SetValue(script, Label(s, field, panel));
+            foreach (string field in fields) Field(script, field, Label(s, field, panel));
         }
 
         static RectTransform StageRect(SceneFile s, string name, Transform parent, bool active, float x, float y)

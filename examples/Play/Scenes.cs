@@ -43,6 +43,13 @@ namespace Play
             return t;
         }
 
+        // Sets the script's inspector field of that name (fields named in a pattern, set in a loop).
+        static T Field<T>(object script, string field, T value)
+        {
+            script.GetType().GetField(field).SetValue(script, value);
+            return value;
+        }
+
         static GameManager Manager(SceneFile s)
         {
             GameManager gm = s.Add<GameManager>();
