@@ -60,8 +60,8 @@ namespace Play
 
         static Component Find(string typeName)
         {
-            Type type = game.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()).FirstOrDefault(t => t.Name == typeName);
-            if (type == null) throw new ArgumentException("no type " + typeName);
+            Type type = game.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()).FirstOrDefault(t => t.Name == typeName && typeof(Component).IsAssignableFrom(t));
+            if (type == null) throw new ArgumentException("no component type " + typeName);
             Object[] all = Object.FindObjectsOfType(type);
             Component found = all.Cast<Component>().OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault();
             if (found == null) throw new ArgumentException("the scene holds no " + typeName);
@@ -71,19 +71,31 @@ namespace Play
         /// <summary>A button's click: calls the public method on the scene's component, then one frame runs.</summary>
         public static void Tap(string target, string arg = null)
         {
+            Engine.StartPending();
             string[] parts = target.Split('.');
             Component c = Find(parts[0]);
             // An event-system handler (OnDrag...) gets the pointer's event data, as the event system passes it.
-            MethodInfo m = c.GetType().GetMethods().First(x => x.Name == parts[1] && x.GetParameters().Count(p => p.ParameterType != typeof(PointerEventData)) == (arg == null ? 0 : 1));
-            object[] args = m.GetParameters().Length == 0 ? null : new[] { arg == null ? new PointerEventData() : Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+            MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == parts[1] && x.GetParameters().Count(p => p.ParameterType != typeof(PointerEventData)) == (arg == null ? 0 : 1));
+            if (m == null) throw new ArgumentException(parts[0] + " has no public method " + parts[1] + (arg == null ? " without" : " with one") + " argument");
+            object[] args = m.GetParameters().Length == 0 ? null : new[] { arg == null ? new PointerEventData() : Argument(arg, m.GetParameters()[0].ParameterType) };
             try { m.Invoke(c, args); }
             catch (TargetInvocationException e) { Engine.Errors.Add(e.InnerException); Console.WriteLine("Exception: " + e.InnerException); }
             Engine.Frame();
         }
 
+        static object Argument(string arg, Type type)
+        {
+            try { return Convert.ChangeType(arg, type, CultureInfo.InvariantCulture); }
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
+            {
+                throw new ArgumentException("'" + arg + "' does not convert to " + type.Name);
+            }
+        }
+
         /// <summary>Types into the Text held in that field (an input box).</summary>
         public static void Type(string target, string text)
         {
+            Engine.StartPending();
             string[] parts = target.Split('.');
             Component c = Find(parts[0]);
             ((Text)c.GetType().GetField(parts[1]).GetValue(c)).text = text;
@@ -105,6 +117,7 @@ namespace Play
         /// <summary>A trigger contact between the component's object and a scene object named other (or a new one tagged other).</summary>
         public static void Touch(string typeName, string other)
         {
+            Engine.StartPending();
             GameObject a = Find(typeName).gameObject;
             GameObject b = Engine.Objects.FirstOrDefault(o => o.name == other && o.activeInHierarchy && o != a);
             if (b == null)
@@ -132,14 +145,22 @@ namespace Play
 
         public static void Stick(float x, float y)
         {
+            Engine.StartPending();
             Find<Joystick>().Hold(x, y);
             Engine.Frame();
         }
 
         public static void Key(string name, bool down)
         {
+            Engine.StartPending();
             if (down) Input.Press(name); else Input.Release(name);
             Engine.Frame();
+        }
+
+        /// <summary>The game server's clock moves that many hours on.</summary>
+        public static void Later(double hours)
+        {
+            BackendConsole.ServerTimeOffset += TimeSpan.FromHours(hours);
         }
 
         /// <summary>Every active label with its text.</summary>
@@ -160,7 +181,7 @@ namespace Play
                 case "type": Type(w[1], w.Length > 2 ? w[2] : ""); break;
                 case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "touch": Touch(w[1], w[2]); break;
-                case "mouse": Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), 0); break;
+                case "mouse": Engine.StartPending(); Input.mousePosition = new Vector3(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture), 0); break;
                 case "stick": Stick(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest, true); break;
                 case "release": Key(rest, false); break;
@@ -168,10 +189,11 @@ namespace Play
                 case "open": (Engine.Objects.FirstOrDefault(o => o.name == rest) ?? throw new ArgumentException("no object " + rest)).SetActive(true); break;
                 case "device": Engine.DeviceId = rest; break;
                 case "network": BackendConsole.ConnectionLost = rest == "off"; break;
+                case "later": Later(double.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "show":
                     foreach (Text t in Shown()) Print(t);
                     return;
-                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name | open Name | device Id | network off|on"); return;
+                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name | open Name | device Id | network off|on | later H"); return;
             }
             PrintChanged();
         }

@@ -117,7 +117,7 @@ namespace Play
             tr.notice_board_content.text = Ko(9) + "\n\n" + Ko(10) + "\n\n" + Ko(11);
 
             // Settings, with the coupon box and the language choice it opens.
-            GameObject settings = s.Object("setting", null, null, false);
+            GameObject settings = s.Object("settingPanel", null, null, false);
             Setting setting = s.Add<Setting>(settings);
             s.Unset(setting, "ui"); // the stage scenes' UI
             foreach (string button in new[] { "button_Music_On", "button_Music_Off", "button_Sfx_On", "button_Sfx_Off", "joyStick_Right", "joyStick_Left", "push_On", "push_Off" })
@@ -129,7 +129,7 @@ namespace Play
             setting.coupon_canvas = s.Object("coupon_canvas", null, null, false);
             setting.coupon_Text = Label(s, "coupon_Text", setting.coupon_canvas);
             LobbyLabels(s, tr, setting.coupon_canvas, "notice_5:100 coupon2:49 coupon_input_box:131 check:130 cancel_3:98");
-            GameObject languages = s.Object("language", null, null, false);
+            GameObject languages = s.Object("languagePanel", null, null, false);
             LobbyLabels(s, tr, languages, "notice_8:100 language_2:50");
 
             // Inventory: the potions.

@@ -15,7 +15,7 @@ namespace BackEnd
 
         public static void Initialize(Action callback)
         {
-            Server.Initialized = !Server.InitializeFails;
+            Server.Initialized = !Server.ConnectionLost;
             callback();
         }
 
@@ -32,7 +32,7 @@ namespace BackEnd
                     Account created = Server.NewAccount();
                     created.CustomId = id;
                     created.Password = password;
-                    Server.Current = created;
+                    Server.LogIn(created);
                     return Server.Ok(Server.NewObject(), "201");
                 });
             }
@@ -44,7 +44,7 @@ namespace BackEnd
                     Account found = Server.Accounts.FirstOrDefault(account => account.CustomId != null && account.CustomId == id && account.Password == password);
                     if (found == null)
                         return Server.Fail("401", "bad id or password");
-                    Server.Current = found;
+                    Server.LogIn(found);
                     return Server.Ok();
                 });
             }
@@ -58,19 +58,27 @@ namespace BackEnd
                     Account found = Server.Accounts.FirstOrDefault(account => account.GoogleToken == token);
                     if (found != null)
                     {
-                        Server.Current = found;
+                        Server.LogIn(found);
                         return Server.Ok();
                     }
                     Account created = Server.NewAccount();
                     created.GoogleToken = token;
-                    Server.Current = created;
+                    Server.LogIn(created);
                     return Server.Ok(Server.NewObject(), "201");
                 });
             }
 
+            // The token stored by the last login on this phone.
             public static BackendReturnObject LoginWithTheBackendToken()
             {
-                return Server.Answer(true, user => Server.Ok());
+                return Server.Answer(false, user =>
+                {
+                    Account stored;
+                    if (!Server.Tokens.TryGetValue(UnityEngine.SystemInfo.deviceUniqueIdentifier, out stored))
+                        return Server.Fail("401", "no stored login on this device");
+                    Server.Current = stored;
+                    return Server.Ok();
+                });
             }
 
             public static void RefreshTheBackendToken(Action<BackendReturnObject> callback)
@@ -87,6 +95,7 @@ namespace BackEnd
             {
                 return Server.Answer(false, user =>
                 {
+                    Server.Tokens.Remove(UnityEngine.SystemInfo.deviceUniqueIdentifier);
                     Server.Current = null;
                     return Server.Ok();
                 });
@@ -264,7 +273,7 @@ namespace BackEnd
                 return Server.Answer(false, user =>
                 {
                     JsonData value = Server.NewObject();
-                    value["serverStatus"] = 0;
+                    value["serverStatus"] = Server.ServerStatus;
                     return Server.Ok(value);
                 });
             }
@@ -280,7 +289,7 @@ namespace BackEnd
                 {
                     JsonData value = Server.NewObject();
                     value["version"] = Server.Version;
-                    value["type"] = 1;
+                    value["type"] = Server.VersionType;
                     return Server.Ok(value);
                 });
             }

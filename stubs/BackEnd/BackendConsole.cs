@@ -32,10 +32,18 @@ namespace BackEnd
             set { Server.TimeOffset = value; }
         }
 
-        public static bool InitializeFails
+        /// <summary>0 online, 1 offline, 2 under maintenance.</summary>
+        public static int ServerStatus
         {
-            get { return Server.InitializeFails; }
-            set { Server.InitializeFails = value; }
+            get { return Server.ServerStatus; }
+            set { Server.ServerStatus = value; }
+        }
+
+        /// <summary>The latest version's update: 1 optional, 2 forced.</summary>
+        public static int VersionType
+        {
+            get { return Server.VersionType; }
+            set { Server.VersionType = value; }
         }
 
         public static bool ConnectionLost

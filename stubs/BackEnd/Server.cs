@@ -58,12 +58,15 @@ namespace BackEnd
         public static readonly HashSet<string> DeviceTokens = new HashSet<string>();
         public static readonly List<CouponCode> Coupons = new List<CouponCode>();
         public static readonly List<RankBoard> Boards = new List<RankBoard>();
+        /// <summary>Each phone's stored login (by device id), as the token login finds it.</summary>
+        public static readonly Dictionary<string, Account> Tokens = new Dictionary<string, Account>();
         public static Account Current;
         public static bool Initialized;
-        public static bool InitializeFails;
         public static bool ConnectionLost;
         public static TimeSpan TimeOffset;
         public static string Version;
+        public static int ServerStatus;
+        public static int VersionType;
         public static string TempNotice;
         public static string NoticeContent;
         private static DateTime lastInDate;
@@ -78,9 +81,9 @@ namespace BackEnd
             Accounts.Clear();
             Logs.Clear();
             DeviceTokens.Clear();
+            Tokens.Clear();
             Current = null;
             Initialized = false;
-            InitializeFails = false;
             ConnectionLost = false;
             TimeOffset = TimeSpan.Zero;
             lastInDate = DateTime.MinValue;
@@ -91,6 +94,8 @@ namespace BackEnd
         {
             JsonData console = JsonMapper.ToObject(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "BackEnd", "console.json")));
             Version = console["version"].ToString();
+            ServerStatus = (int)console["serverStatus"];
+            VersionType = (int)console["versionType"];
             TempNotice = console["tempNotice"].ToString();
             NoticeContent = console["noticeContent"].ToString();
             Coupons.Clear();
@@ -177,6 +182,12 @@ namespace BackEnd
             Account account = new Account { GamerInDate = NewInDate() };
             Accounts.Add(account);
             return account;
+        }
+
+        public static void LogIn(Account account)
+        {
+            Current = account;
+            Tokens[UnityEngine.SystemInfo.deviceUniqueIdentifier] = account;
         }
 
         public static Account ByGamerInDate(string gamerInDate)

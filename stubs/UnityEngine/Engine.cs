@@ -214,12 +214,7 @@ namespace UnityEngine
             FrameCount++;
             Time.Advance(FrameStep);
             List<MonoBehaviour> scripts = Live<MonoBehaviour>().ToList();
-            foreach (MonoBehaviour b in scripts)
-                if (!b.started && b.awoken && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
-                {
-                    b.started = true;
-                    Send(b, "Start");
-                }
+            StartPending(scripts);
             foreach (MonoBehaviour b in scripts)
                 if (b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) Send(b, "Update");
             foreach (MonoBehaviour b in scripts)
@@ -235,6 +230,22 @@ namespace UnityEngine
                 pendingScene = null;
                 LoadScene(name);
             }
+        }
+
+        /// <summary>Start for the scripts that have not had it yet, as the frame's first step does before any input.</summary>
+        public static void StartPending()
+        {
+            StartPending(Live<MonoBehaviour>().ToList());
+        }
+
+        static void StartPending(List<MonoBehaviour> scripts)
+        {
+            foreach (MonoBehaviour b in scripts)
+                if (!b.started && b.awoken && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed)
+                {
+                    b.started = true;
+                    Send(b, "Start");
+                }
         }
 
         public static void Run(float seconds)

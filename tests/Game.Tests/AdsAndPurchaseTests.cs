@@ -58,12 +58,12 @@ namespace Game.Tests
             Assert.Equal(4, RewardBasedVideoAd.Shown);
 
             // Back 1 h 59 min 30 s later: the potion's ad is back, the map's in its last minute.
-            BackendConsole.ServerTimeOffset = new TimeSpan(1, 59, 30);
+            Host.Later(119.5 / 60);
             Lobby();
             Assert.Equal(new[] { "00 : 01", "00 : 01", "01 : 00", "AD" }, Timers());
             Host.Wait(31);
             Assert.Equal(new[] { "AD", "AD", "00 : 59", "AD" }, Timers());
-            BackendConsole.ServerTimeOffset = new TimeSpan(2, 0, 1);
+            Host.Later(31 / 3600.0);
             RewardBasedVideoAd.NoFill = true;
             Host.Tap("Main_Ad.Ad_Map_Click");
             Assert.Equal("20", Column("item", "map"));

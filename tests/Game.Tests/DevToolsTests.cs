@@ -86,12 +86,19 @@ namespace Game.Tests
             Assert.Equal(2, log.Count(l => l.Contains("\"utcTime\"")));
             Assert.Equal(2, log.Count(l => l == "온라인"));
             Assert.Equal(2, log.Count(l => l == "0.0.63선택 업데이트"));
+
+            // The operator puts the server under maintenance and forces the update.
+            BackendConsole.ServerStatus = 2;
+            BackendConsole.VersionType = 2;
+            Host.Tap("BackendUtilsTest.GetServerStatus");
+            Host.Tap("BackendUtilsTest.GetLatestVersion");
+            Assert.Equal(new[] { "점검", "0.0.63강제 업데이트" }, Engine.Log.Where(l => !l.StartsWith("StatusCode")).TakeLast(2));
         }
 
         [Fact]
         public void WhenTheServerWontInitializeTheToolsOnlyLogTheFailure()
         {
-            BackendConsole.InitializeFails = true;
+            Host.Run("network off");
             Host.Start("Dev");
             Host.Wait(1);
             Assert.Equal(new[] { "Failed to initialize the backend" }, Engine.Log);

@@ -68,13 +68,13 @@ namespace Game.Tests
         [Fact]
         public void AServerThatFailsToStartShowsTheNetworkWarningAndClosingItReloads()
         {
-            BackendConsole.InitializeFails = true;
+            Host.Run("network off");
             Host.Start();
             Intro intro = Find<Intro>();
             Assert.True(intro.warningCanvas.activeSelf);
             Assert.Equal(Menu(113), intro.warningText.text);
 
-            BackendConsole.InitializeFails = false;
+            Host.Run("network on");
             Host.Tap("Intro.Warning_x");
 
             Intro reloaded = Find<Intro>();

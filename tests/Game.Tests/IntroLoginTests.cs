@@ -61,6 +61,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStoredLoginBelongsToThePhoneItWasMadeOn()
+        {
+            SignUp("Climber");
+            Host.Run("device phone-B");
+            Boot();
+            Host.Tap("Intro.FirstTouch");
+            Assert.True(intro.login.activeSelf);
+            Host.Tap("Intro.CustomLogin");
+            Assert.True(intro.nickNameCanvas.activeSelf);
+
+            Host.Run("device device-0001");
+            Host.Run("scene Intro");
+            Host.Wait(5);
+            Host.Tap("Intro.FirstTouch");
+            Assert.Equal("Main", Engine.ActiveScene);
+            Assert.Equal("Climber", Backend.BMember.GetUserInfo().GetReturnValuetoJSON()["row"]["nickname"].ToString());
+        }
+
+        [Fact]
         public void GuestLoginSignsUpOnFirstUseAndShowsTheNicknameForm()
         {
             Boot();

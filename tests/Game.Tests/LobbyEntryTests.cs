@@ -93,7 +93,7 @@ namespace Game.Tests
             Assert.Equal("3", Column("item", "map"));
             Assert.False(Find<MainServer>().day_Reward.activeSelf);
 
-            BackendConsole.ServerTimeOffset = TimeSpan.FromDays(1);
+            Host.Later(24);
             Lobby();
             Assert.Equal("6", Find<MainServer>().map_amount.text);
             Assert.NotEqual(saved, Column("item", "save_time"));
@@ -108,7 +108,7 @@ namespace Game.Tests
             Lobby();
             Assert.Equal("0", Column("item", "gem"));
 
-            BackendConsole.ServerTimeOffset = TimeSpan.FromDays(1.01);
+            Host.Later(24.24);
             Lobby();
             MainServer server = Find<MainServer>();
             Assert.Equal("60", server.gem_amount.text);
@@ -124,7 +124,7 @@ namespace Game.Tests
 
             Lobby();
             Assert.Equal("60", Column("item", "gem"));
-            BackendConsole.ServerTimeOffset = TimeSpan.FromDays(31.01);
+            Host.Later(30 * 24);
             Lobby();
             Assert.Equal("60", Column("item", "gem"));
         }

@@ -13,10 +13,9 @@ namespace Game.Tests
         // The settings button opens the panel.
         static Setting OpenSettings()
         {
-            Setting setting = Find<Setting>();
-            setting.gameObject.SetActive(true);
+            Host.Run("open settingPanel");
             Host.Wait(0.1f);
-            return setting;
+            return Find<Setting>();
         }
 
         // A toggle's click: the method, and the scene's button swaps itself for its other state.

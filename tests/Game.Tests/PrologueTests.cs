@@ -55,6 +55,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATapRightAfterTheNicknameCompletesTheFirstLine()
+        {
+            SignUp();
+            Host.Tap("TypeEffect.NextText2");
+            Assert.Equal(Data(0), Line().text);
+        }
+
+        [Fact]
         public void ATapCompletesATypingLineForGoodAndTheNextLineTypesFromItsStart()
         {
             Host.Start("Scene1");
