@@ -191,27 +191,41 @@ namespace Play
                 case "network": BackendConsole.ConnectionLost = rest == "off"; break;
                 case "later": Later(double.Parse(w[1], CultureInfo.InvariantCulture)); break;
                 case "show":
-                    foreach (Text t in Shown()) Print(t);
+                    foreach (Text t in Shown()) Console.WriteLine(Line(t));
                     return;
-                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name | open Name | device Id | network off|on | later H"); return;
+                case "look": Look(rest); return;
+                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name | open Name | device Id | network off|on | later H | look Name"); return;
             }
             PrintChanged();
         }
 
         static void PrintChanged()
         {
-            Dictionary<Text, string> now = Shown().ToDictionary(t => t, t => t.text);
+            Dictionary<Text, string> now = Shown().ToDictionary(t => t, Line);
             foreach (var t in now)
             {
                 string before;
-                if (!shown.TryGetValue(t.Key, out before) || before != t.Value) Print(t.Key);
+                if (!shown.TryGetValue(t.Key, out before) || before != t.Value) Console.WriteLine(t.Value);
             }
             shown = now;
         }
 
-        static void Print(Text t)
+        static string Line(Text t)
         {
-            Console.WriteLine("  " + t.name + ": " + t.text.Replace("\n", " / "));
+            return "  " + t.name + ": " + t.text.Replace("\n", " / ") + (t.fontStyle == FontStyle.Bold ? " (bold)" : "");
+        }
+
+        /// <summary>The scene object of that name (the active one first): shown or hidden, where, and what it looks like.</summary>
+        static void Look(string name)
+        {
+            GameObject o = Engine.Objects.Where(x => x.name == name).OrderBy(x => x.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no object " + name);
+            string line = "  " + name + ": " + (o.activeInHierarchy ? "shown" : "hidden") + " at " + o.transform.position;
+            Image image = o.GetComponent<Image>();
+            if (image != null) line += ", sprite " + (image.sprite == null ? "none" : image.sprite.name);
+            Camera camera = o.GetComponent<Camera>();
+            if (camera != null) line += ", size " + camera.orthographicSize.ToString("0.##", CultureInfo.InvariantCulture);
+            if (o.transform.parent != null) line += ", child " + (o.transform.GetSiblingIndex() + 1) + " of " + o.transform.parent.childCount;
+            Console.WriteLine(line);
         }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using LitJson;
 
 namespace BackEnd
@@ -241,6 +242,8 @@ namespace BackEnd
                 return Server.Answer(true, user =>
                 {
                     Server.Logs.Add(new BackendConsole.Log(logType, user.GamerInDate, Server.Copy(param.Values)));
+                    // LitJSON writes non-ASCII letters as \u escapes; the console shows them as letters.
+                    Console.WriteLine("[log " + logType + ": " + Regex.Replace(param.Values.ToJson(), @"\\u([0-9A-F]{4})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString()) + "]");
                     return Server.Ok();
                 });
             }

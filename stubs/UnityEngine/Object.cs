@@ -253,6 +253,10 @@ namespace UnityEngine
 
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
+        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
+
+        public int childCount { get { return children.Count; } }
+
         // Moves along the object's own axes, as Unity's default Space.Self does.
         public void Translate(Vector3 translation) { position += rotation * translation; }
 
