@@ -70,11 +70,21 @@ namespace UnityEngine
 
     public class Collider : Component { }
 
-    /// <summary>Moves the object as asked; the host says whether it stands on the ground.</summary>
+    /// <summary>
+    /// Moves the object as asked, but never below the ground it stands on: the height where it was
+    /// last put (by a script, the scene, a climb, a lift, a revive) or landed.
+    /// </summary>
     public class CharacterController : Collider
     {
-        public bool isGrounded { get; set; } = true;
-        public void Move(Vector3 motion) { transform.position += motion; }
+        public bool isGrounded { get { return transform.position.y <= transform.ground; } }
+
+        public void Move(Vector3 motion)
+        {
+            float ground = transform.ground;
+            Vector3 to = transform.position + motion;
+            transform.position = new Vector3(to.x, Math.Max(to.y, ground), to.z);
+            transform.ground = ground;
+        }
     }
 }
 

@@ -191,7 +191,11 @@ namespace UnityEngine
         internal Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         internal List<Transform> Children { get { return children; } }
 
-        public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
+        // The height it was last put at by anything but a CharacterController's Move: the ground that
+        // the controller stands on.
+        internal float ground;
+
+        public Vector3 localPosition { get { return localPos; } set { localPos = value; ground = position.y; } }
         public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 
@@ -203,7 +207,7 @@ namespace UnityEngine
         public Vector3 position
         {
             get { return parentTransform == null ? localPos : parentTransform.TransformPoint(localPos); }
-            set { localPos = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
+            set { localPosition = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); }
         }
 
         public Quaternion rotation

@@ -89,13 +89,14 @@ namespace Game.Tests
             Player player = Load(4);
             int landing = 5 + 3 * 4 - 4 + 2 + 20;
             Host.Touch("RotatorColider", "Player");
-            Host.Wait(1.2f);
-            player.controller.isGrounded = false;
+            Host.Wait(3.2f);
+            // A jump, and in the air a fall through the FailWall: the HP goes on landing.
+            Host.Key("Space", true);
+            Host.Key("Space", false);
             float camera = player.camraTracking.transform.position.y;
             Host.Touch("Player", "FailWall");
             Assert.Equal(camera - 10.60558f, player.camraTracking.targetPosition.y, 3);
             Assert.Equal(100f, (float)player.playerHp);
-            player.controller.isGrounded = true;
             Host.Wait(1.2f);
             Assert.Equal(100 - landing, (float)player.playerHp);
 

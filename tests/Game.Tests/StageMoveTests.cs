@@ -64,15 +64,20 @@ namespace Game.Tests
             Assert.InRange(player.transform.position.x - start.x, 1.8f, 2.3f);
             Assert.Equal(start.z, player.transform.position.z);
 
+            // Standing still keeps the player on the floor; each jump leaves it and lands back.
             float ground = player.transform.position.y;
-            Host.Key("Space", true);
-            Host.Wait(1 / 30f);
-            player.controller.isGrounded = false;
-            Host.Wait(0.2f);
-            Assert.True(player.transform.position.y > ground + 1);
-            player.controller.isGrounded = true;
-            Host.Key("Space", false);
-            Assert.False(player.j);
+            Host.Wait(10);
+            Assert.Equal(ground, player.transform.position.y);
+            for (int jump = 0; jump < 2; jump++)
+            {
+                Host.Key("Space", true);
+                Host.Wait(0.3f);
+                Assert.True(player.transform.position.y > ground + 1);
+                Host.Key("Space", false);
+                Assert.False(player.j);
+                Host.Wait(1.5f);
+                Assert.Equal(ground, player.transform.position.y);
+            }
 
             JoyButton button = Find<JoyButton>();
             button.OnPointerDown(null);
@@ -113,6 +118,7 @@ namespace Game.Tests
             Host.Wait(1);
             Assert.Equal(100 - (5 + 6 + 2), (float)player.playerHp);
 
+            float ground = player.transform.position.y;
             Host.Touch("RotatorColider", "Player");
             Assert.Equal(2, (int)player.direction);
             Assert.Equal(2, (int)player.myFloor);
@@ -126,6 +132,7 @@ namespace Game.Tests
             Assert.False(Named("stage1").activeSelf);
 
             Host.Wait(1.2f);
+            Assert.Equal(ground, player.transform.position.y);
             float z = player.transform.position.z;
             Host.Stick(1, 0);
             Host.Wait(0.5f);
