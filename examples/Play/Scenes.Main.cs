@@ -151,9 +151,11 @@ namespace Play
             }
             LobbyInside(s, quests, questPanel);
 
-            // Ranking (its Start loads the boards when the panel opens).
+            // Ranking: the panel, hidden, with the labels of its controller, which sits on its own
+            // object of the lobby (its Start loads the HP board as the lobby opens; the counters'
+            // reset calls into it).
             GameObject rankPanel = s.Object("rankPanel", null, null, false);
-            RankController rank = s.Add<RankController>(rankPanel);
+            RankController rank = s.Add<RankController>();
             Rank_Animation podium = s.Add<Rank_Animation>(rankPanel);
             LobbyLabels(s, tr, rankPanel, "my_ranking:89 Highest_Record:90 Number_of_attempts:91 Number_of_successes:92 probability_of_success:93 update_cycle:88");
             LobbyInside(s, rank, rankPanel);

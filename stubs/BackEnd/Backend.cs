@@ -155,12 +155,7 @@ namespace BackEnd
             {
                 return Server.Answer(true, user =>
                 {
-                    JsonData row = Server.NewObject();
-                    row["inDate"] = Server.Typed("S", Server.NewInDate());
-                    JsonData values = Server.Copy(param.Values);
-                    foreach (string column in values.Keys)
-                        row[column] = values[column];
-                    user.Rows(table).Add(row);
+                    JsonData row = Server.Insert(user, table, Server.Copy(param.Values));
                     JsonData value = Server.NewObject();
                     value["inDate"] = row["inDate"]["S"].ToString();
                     return Server.Ok(value);

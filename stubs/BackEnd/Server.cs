@@ -111,6 +111,43 @@ namespace BackEnd
                     NoRecord = board.ContainsKey("noRecord") ? board["noRecord"].ToString() : null
                 });
             }
+            LoadPlayers(console["players"]);
+        }
+
+        // The players already on the server: each gets the rows a sign-up stores, with its own columns (and map keys) over them.
+        private static void LoadPlayers(JsonData players)
+        {
+            JsonData signUp = players["signUp"], accounts = players["accounts"];
+            for (int i = 0; i < accounts.Count; i++)
+            {
+                Account account = NewAccount();
+                account.Nickname = accounts[i]["nickname"].ToString();
+                foreach (string table in signUp.Keys)
+                {
+                    JsonData row = Copy(signUp[table]), own = accounts[i][table];
+                    foreach (string column in own.Keys)
+                        if (own[column].IsObject)
+                            foreach (string key in own[column].Keys)
+                                row[column][key] = own[column][key];
+                        else
+                            row[column] = own[column];
+                    JsonData values = NewObject();
+                    foreach (string column in row.Keys)
+                        values[column] = Typed(row[column]);
+                    Insert(account, table, values);
+                }
+            }
+        }
+
+        // A plain value of the console as the server stores it: a map (M) or a number (N).
+        private static JsonData Typed(JsonData plain)
+        {
+            if (!plain.IsObject)
+                return Typed("N", Number(plain.IsDouble ? (double)plain : (int)plain));
+            JsonData map = NewObject();
+            foreach (string key in plain.Keys)
+                map[key] = Typed(plain[key]);
+            return Typed("M", map);
         }
 
         public static void SetCoupon(string code, string uuid, DateTime expiresUtc)
@@ -177,6 +214,16 @@ namespace BackEnd
             Account account = new Account { GamerInDate = NewInDate() };
             Accounts.Add(account);
             return account;
+        }
+
+        public static JsonData Insert(Account account, string table, JsonData values)
+        {
+            JsonData row = NewObject();
+            row["inDate"] = Typed("S", NewInDate());
+            foreach (string column in values.Keys)
+                row[column] = values[column];
+            account.Rows(table).Add(row);
+            return row;
         }
 
         public static Account ByGamerInDate(string gamerInDate)

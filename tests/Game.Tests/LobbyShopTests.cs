@@ -56,24 +56,6 @@ namespace Game.Tests
             return Enumerable.Range(0, 16).Select(i => int.Parse(levels[i]["N"].ToString()) * 100 + int.Parse(cards[i]["N"].ToString())).ToArray();
         }
 
-        // Other players with a nickname and a place on the boards (the ranking reads ten rows); then this device's player logs back in.
-        static void OtherPlayers(params string[] names)
-        {
-            Backend.BMember.Logout();
-            foreach (string name in names)
-            {
-                Backend.BMember.CustomSignUp(name, name, "");
-                Backend.BMember.CreateNickname(false, name);
-                Param item = new Param(), info = new Param();
-                item.Add("hp", 100);
-                Backend.GameInfo.Insert("item", item);
-                info.Add("current_character", 0);
-                info.Add("stage_one", 60);
-                Backend.GameInfo.Insert("Public_Info", info);
-            }
-            Backend.BMember.CustomLogin(SystemInfo.deviceUniqueIdentifier, SystemInfo.deviceUniqueIdentifier, "");
-        }
-
         static List<JsonData> Purchases()
         {
             return BackendConsole.Logs.Where(l => l.LogType.StartsWith("Purchase_")).Select(l => l.Values).ToList();
@@ -208,7 +190,6 @@ namespace Game.Tests
         public void ANicknameCosts500GemsAndATakenOrMalformedOneIsRefused()
         {
             Player();
-            OtherPlayers("Taken");
             Update("item", "gem", 500);
             Lobby();
             MainServer server = Find<MainServer>();
@@ -216,7 +197,7 @@ namespace Game.Tests
             Assert.Equal(Menu(103), server.CheckPurchasePopUp_Text.text);
             Host.Tap("MainServer.YesPurchase");
             Assert.True(server.nickNameSetPopUp.activeSelf);
-            foreach (var (name, row) in new[] { ("bad name!", 109), ("Taken", 112) })
+            foreach (var (name, row) in new[] { ("bad name!", 109), ("Ariel", 112) }) // Ariel: a player of the server's
             {
                 Host.Type("MainServer.nickNameText", name);
                 Host.Tap("MainServer.NickNameSet");
@@ -237,19 +218,16 @@ namespace Game.Tests
             Player(3);
             Update("item", "gem", 400);
             SetKeys("character", "challenge_success_count", "stage_1_challenge_Count", 5, "stage_2_success_Count", 2);
-            OtherPlayers(Enumerable.Range(0, 10).Select(i => "P" + i).ToArray());
             Lobby();
-            GameObject ranking = Find<RankController>().gameObject;
-            ranking.SetActive(true); // the ranking opens once (its Start marks the first tab), then closes
-            Host.Wait(0.1f);
-            ranking.SetActive(false);
             Host.Tap("MainServer.Shop_Initialization_Probability");
             Assert.Equal(Menu(127), Find<MainServer>().CheckPurchasePopUp_Text.text);
             Host.Tap("MainServer.YesPurchase");
             JsonData counts = Row("character")["challenge_success_count"][0];
             Assert.All(counts.Keys, k => Assert.Equal("0", counts[k]["N"].ToString()));
             Assert.Equal(new[] { "0", "0", Menu(126) }, new[] { Column("item", "gem"), Find<MainServer>().gem_amount.text, Find<MainServer>().waringText.text });
-            Assert.Equal(new[] { "0", "0" }, new[] { Find<RankController>().challenge_Count.text, Find<RankController>().success_Count.text });
+            Host.Run("open rankPanel");
+            RankController rank = Find<RankController>();
+            Assert.Equal(new[] { "-", "0", "0" }, new[] { rank.rank_TEXT.text, rank.challenge_Count.text, rank.success_Count.text }); // the stage-1 board
             Assert.Equal("initialization_probability", Purchases().Single()["What_Purchase"]["S"].ToString());
             Assert.Empty(Engine.Errors);
         }
