@@ -18,7 +18,6 @@ namespace Play
 
             // The player, its model (the heroes' models inside it) and the stage's data hub.
             GameObject playerObject = s.Object("Player", null, "Player");
-            playerObject.transform.position = new Vector3(-9f, 0.5f, -10.47f);
             s.Add<CharacterController>(playerObject);
             Player player = s.Add<Player>(playerObject);
             player.damage = 5;
@@ -33,6 +32,8 @@ namespace Play
                 hero.AddComponent<Renderer>();
                 Field(item, name, hero);
             }
+            // Placed once its model is inside it, so that the model stands on it.
+            playerObject.transform.position = new Vector3(-9f, 0.5f, -10.47f);
 
             // Camera (a pivot at the tower's axis that turns at each corner), light, ambience.
             GameObject pivot = s.Object("CamraTracking");
@@ -62,7 +63,9 @@ namespace Play
             // HUD: hp, the floor banner, the potion bar, the timer, the controls.
             ui.hp = Label(s, "hp", null);
             ui.hpSlider = s.Part<Slider>("hpSlider");
-            s.Add<ChageHpColor>().hpImage = s.Part<Image>("hpFill", ui.hpSlider.transform);
+            ChageHpColor hpColor = s.Add<ChageHpColor>();
+            hpColor.hpImage = s.Part<Image>("hpFill", ui.hpSlider.transform);
+            hpColor.hpImage.sprite = hpColor.normalImage = new Sprite { name = "normalImage" };
             ui.pause = s.Part<Image>("pauseButton");
             ui.bag = s.Part<Image>("bag");
             ui.fade = s.Part<Image>("fade");

@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): the built-in components and assets the scripts use.
 // Art and sound are blank placeholders; physics is not simulated (the host delivers contacts).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -71,16 +73,41 @@ namespace UnityEngine
     public class Collider : Component { }
 
     /// <summary>
-    /// Moves the object as asked, but never below the ground it stands on: the height where it was
-    /// last put (by a script, the scene, a climb, a lift, a revive) or landed.
+    /// Moves the object as asked, but never below the ground it stands on: the height where a
+    /// position set last changed its height (the scene, a corner, a revive) or where it landed.
     /// </summary>
     public class CharacterController : Collider
     {
-        public bool isGrounded { get { return transform.position.y <= transform.ground; } }
+        // Objects that were below it when a trigger contact with them began, at the height last seen:
+        // until the contact ends (or they are hidden) the ground rises and sinks with them (a lift, a
+        // sinking floor).
+        readonly Dictionary<Transform, float> carriers = new Dictionary<Transform, float>();
+
+        internal void Contact(string message, Collider other)
+        {
+            if (message == "OnTriggerEnter" && other.transform.position.y < transform.position.y) carriers[other.transform] = other.transform.position.y;
+            if (message == "OnTriggerExit") carriers.Remove(other.transform);
+        }
+
+        float Ground
+        {
+            get
+            {
+                foreach (Transform carrier in carriers.Keys.ToList())
+                {
+                    if (!carrier.gameObject.activeInHierarchy) { carriers.Remove(carrier); continue; }
+                    transform.ground += carrier.position.y - carriers[carrier];
+                    carriers[carrier] = carrier.position.y;
+                }
+                return transform.ground;
+            }
+        }
+
+        public bool isGrounded { get { return transform.position.y <= Ground; } }
 
         public void Move(Vector3 motion)
         {
-            float ground = transform.ground;
+            float ground = Ground;
             Vector3 to = transform.position + motion;
             transform.position = new Vector3(to.x, Math.Max(to.y, ground), to.z);
             transform.ground = ground;

@@ -170,10 +170,12 @@ namespace UnityEngine
             return Send(target, name);
         }
 
-        /// <summary>Sends a message to every script on the object, disabled ones included (as trigger messages are).</summary>
+        /// <summary>Sends a message to every script on the object, disabled ones included (as trigger messages are); a trigger message also reaches its CharacterController.</summary>
         public static void SendToObject(GameObject go, string name, params object[] args)
         {
             if (go == null || !go.activeInHierarchy) return;
+            CharacterController controller = go.GetComponent<CharacterController>();
+            if (controller != null && args.Length == 1 && args[0] is Collider) controller.Contact(name, (Collider)args[0]);
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
                 if (!b.destroyed) Send(b, name, args);
         }

@@ -191,11 +191,20 @@ namespace UnityEngine
         internal Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         internal List<Transform> Children { get { return children; } }
 
-        // The height it was last put at by anything but a CharacterController's Move: the ground that
-        // the controller stands on.
+        // The height it was last put at by a position set that changed its height (not a Translate,
+        // not a CharacterController's Move): the ground that the controller stands on.
         internal float ground;
 
-        public Vector3 localPosition { get { return localPos; } set { localPos = value; ground = position.y; } }
+        public Vector3 localPosition
+        {
+            get { return localPos; }
+            set
+            {
+                float y = position.y;
+                localPos = value;
+                if (position.y != y) ground = position.y;
+            }
+        }
         public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
         public Vector3 localScale { get { return localScl; } set { localScl = value; } }
 
@@ -262,7 +271,12 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
 
         // Moves along the object's own axes, as Unity's default Space.Self does.
-        public void Translate(Vector3 translation) { position += rotation * translation; }
+        public void Translate(Vector3 translation)
+        {
+            float floor = ground;
+            position += rotation * translation;
+            ground = floor;
+        }
 
         public void Rotate(float xAngle, float yAngle, float zAngle)
         {

@@ -13,9 +13,12 @@ namespace Game.Tests
             NewPlayer();
             Player player = Load(6);
             int damage = 5 + 3 * 6 - 4 + 2;
-            float x = player.transform.position.x;
+            float x = player.transform.position.x, y = player.transform.position.y;
             Host.Touch("Player", "Spike");
+            Host.Wait(0.1f);
+            Assert.True(player.transform.position.y > y + 0.3f);
             Host.Wait(1);
+            Assert.Equal(y, player.transform.position.y);
             Assert.Equal(100 - damage, (float)player.playerHp);
             Assert.Equal((100 - damage) + " / 100", player.ui.hp.text);
             Assert.Equal(100f - damage, player.ui.hpSlider.value);
@@ -26,6 +29,7 @@ namespace Game.Tests
             Host.Wait(1);
             Assert.Equal(100 - 2 * damage, (float)player.playerHp);
             Assert.InRange(player.transform.position.z - z, -0.8f, -0.6f);
+            Assert.Equal(y, player.transform.position.y);
 
             Host.Stick(1, 0);
             Host.Wait(1.6f);
@@ -35,6 +39,7 @@ namespace Game.Tests
             Host.Wait(0.5f);
             Assert.Equal(100 - 3 * damage, (float)player.playerHp);
             Assert.InRange(player.transform.position.x - x, 0.6f, 0.8f);
+            Assert.Equal(y, player.transform.position.y);
         }
 
         [Fact]
@@ -132,6 +137,7 @@ namespace Game.Tests
             Player player = Load(7);
             int tick = Mathf.CeilToInt((5 + 3 * 7 - 4 + 2) * 0.3f);
             ChageHpColor bar = Find<ChageHpColor>();
+            Assert.Same(bar.normalImage, bar.hpImage.sprite);
             Host.Touch("Player", "PoisonZone");
             Host.Wait(0.1f);
             Assert.True(player.deathCam.PoisonImage.activeSelf);

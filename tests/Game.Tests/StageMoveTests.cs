@@ -58,6 +58,8 @@ namespace Game.Tests
             Host.Wait(1);
             Host.Stick(0, 0);
             Assert.InRange(player.transform.position.x - start.x, 3.8f, 4.2f);
+            Assert.Equal(player.transform.position, Named("Model").transform.position);
+            Assert.Equal(player.transform.position, player.stage_Quest_Achivement.item.king_knight.transform.position);
             Host.Key("LeftArrow", true);
             Host.Wait(0.5f);
             Host.Key("LeftArrow", false);
@@ -160,22 +162,32 @@ namespace Game.Tests
             Assert.Equal(-3f, player.transform.position.x);
             Assert.InRange(player.transform.position.y - y, 1.8f, 2.2f);
             Assert.False(player.ladderCheck);
+            Host.Touch("Player", "Ladder");
+            Host.Stick(0, -1);
+            Host.Wait(0.25f);
+            Assert.InRange(player.transform.position.y - y, 0.7f, 1.3f);
+            Host.Touch("Player", "Ladder");
+            Host.Wait(1);
+            Assert.Equal(y, player.transform.position.y);
             Host.Stick(0, 0);
 
+            // A lift carries the player up and leaves it at its height; a sinking floor takes it down.
             Transform lift = Named("Lift").transform;
             float liftStart = lift.position.y;
-            y = player.transform.position.y;
             Host.Touch("Player", "Lift");
             Host.Wait(1);
             Assert.InRange(lift.position.y - liftStart, 1.9f, 2.1f);
-            Assert.True(player.transform.position.y > y + 1);
+            Assert.Equal(y + lift.position.y - liftStart, player.transform.position.y, 2);
+            y = player.transform.position.y;
             Host.Wait(3);
             Assert.InRange(lift.position.y - liftStart, 0f, 0.2f);
+            Assert.Equal(y, player.transform.position.y);
 
             Transform sink = Named("SinkFloor").transform;
             Host.Touch("Player", "SinkFloor");
             Host.Wait(0.5f);
             Assert.InRange(sink.position.y, -1.1f, -0.9f);
+            Assert.Equal(y + sink.position.y, player.transform.position.y, 2);
             y = player.transform.position.y;
             Host.Touch("Player", "SinkFloor");
             Host.Key("Space", true);
