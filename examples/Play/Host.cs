@@ -92,13 +92,15 @@ namespace Play
             }
         }
 
-        /// <summary>Types into the Text held in that field (an input box).</summary>
+        /// <summary>Types into the Text held in that field (an input box), or drags the Slider held there to that value.</summary>
         public static void Type(string target, string text)
         {
             Engine.StartPending();
             string[] parts = target.Split('.');
             Component c = Find(parts[0]);
-            ((Text)c.GetType().GetField(parts[1]).GetValue(c)).text = text;
+            object held = c.GetType().GetField(parts[1]).GetValue(c);
+            if (held is Slider) ((Slider)held).value = (float)Argument(text, typeof(float));
+            else ((Text)held).text = text;
         }
 
         /// <summary>Seconds of frames; trigger contacts stay during them and end after.</summary>
@@ -187,6 +189,7 @@ namespace Play
                 case "release": Key(rest, false); break;
                 case "scene": Engine.LoadScene(rest); break;
                 case "open": (Engine.Objects.FirstOrDefault(o => o.name == rest) ?? throw new ArgumentException("no object " + rest)).SetActive(true); break;
+                case "close": Named(rest).SetActive(false); break;
                 case "device": Engine.DeviceId = rest; break;
                 case "network": BackendConsole.ConnectionLost = rest == "off"; break;
                 case "later": Later(double.Parse(w[1], CultureInfo.InvariantCulture)); break;
@@ -194,7 +197,7 @@ namespace Play
                     foreach (Text t in Shown()) Console.WriteLine(Line(t));
                     return;
                 case "look": Look(rest); return;
-                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name | open Name | device Id | network off|on | later H | look Name"); return;
+                default: Console.WriteLine("commands: tap Type.Method [arg] | type Type.field text | wait S | touch Type other | mouse X Y | stick X Y | key Name | release Name | show | scene Name | open Name | close Name | device Id | network off|on | later H | look Name"); return;
             }
             PrintChanged();
         }
@@ -215,15 +218,25 @@ namespace Play
             return "  " + t.name + ": " + t.text.Replace("\n", " / ") + (t.fontStyle == FontStyle.Bold ? " (bold)" : "");
         }
 
-        /// <summary>The scene object of that name (the active one first): shown or hidden, where, and what it looks like.</summary>
+        /// <summary>The scene object of that name (the active one first).</summary>
+        static GameObject Named(string name)
+        {
+            return Engine.Objects.Where(x => x.name == name).OrderBy(x => x.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no object " + name);
+        }
+
+        /// <summary>The scene object of that name: shown or hidden, where, what it looks like, a slider's value and whether its sound plays.</summary>
         static void Look(string name)
         {
-            GameObject o = Engine.Objects.Where(x => x.name == name).OrderBy(x => x.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no object " + name);
+            GameObject o = Named(name);
             string line = "  " + name + ": " + (o.activeInHierarchy ? "shown" : "hidden") + " at " + o.transform.position;
             Image image = o.GetComponent<Image>();
             if (image != null) line += ", sprite " + (image.sprite == null ? "none" : image.sprite.name);
             Camera camera = o.GetComponent<Camera>();
             if (camera != null) line += ", size " + camera.orthographicSize.ToString("0.##", CultureInfo.InvariantCulture);
+            Slider slider = o.GetComponent<Slider>();
+            if (slider != null) line += ", value " + slider.value.ToString("0.##", CultureInfo.InvariantCulture);
+            AudioSource sound = o.GetComponent<AudioSource>();
+            if (sound != null) line += sound.isPlaying ? ", playing" : ", not playing";
             if (o.transform.parent != null) line += ", child " + (o.transform.GetSiblingIndex() + 1) + " of " + o.transform.parent.childCount;
             Console.WriteLine(line);
         }

@@ -19,11 +19,11 @@ namespace Game.Tests
         }
 
         // A toggle's click: the method, and the scene's button swaps itself for its other state.
-        static void Toggle(string method, GameObject shown, GameObject other)
+        static void Toggle(string method, string shown, string other)
         {
             Host.Tap(method);
-            shown.SetActive(false);
-            other.SetActive(true);
+            Host.Run("close " + shown);
+            Host.Run("open " + other);
         }
 
         static void UseCoupon(string code)
@@ -71,13 +71,13 @@ namespace Game.Tests
             MainSound sound = Find<MainSound>();
             Assert.True(sound.backGoundMusic.isPlaying);
             Setting setting = OpenSettings();
-            Toggle("Setting.MusicOff", setting.button_Music_On, setting.button_Music_Off);
+            Toggle("Setting.MusicOff", "button_Music_On", "button_Music_Off");
             Host.Tap("MainSound.MusicSound");
             Assert.False(sound.backGoundMusic.isPlaying);
-            Toggle("Setting.SfxOff", setting.button_Sfx_On, setting.button_Sfx_Off);
+            Toggle("Setting.SfxOff", "button_Sfx_On", "button_Sfx_Off");
             Host.Tap("MainSound.ButtonSound");
             Assert.False(sound.buttonSound.isPlaying);
-            setting.materVolumeSlider.value = 0.4f;
+            Host.Type("Setting.materVolumeSlider", "0.4");
             Host.Tap("Setting.MaterSound");
             Assert.Equal(0.4f, AudioListener.volume);
             Host.Tap("Setting.SaveMusicAndSfxSetting2");
