@@ -44,9 +44,12 @@ public class Server : MonoBehaviour
         if (Backend.IsInitialized)
         {
             BackendReturnObject result = Backend.Utils.GetServerTime();
-            // Throws if the response has no "utcTime" field, for example when the request fails.
-            String date = result.GetReturnValuetoJSON()["utcTime"].ToString();
-            Debug.Log(date);
+            // A failed request has no "utcTime" field, so only a successful one is read.
+            if (result.IsSuccess())
+            {
+                String date = result.GetReturnValuetoJSON()["utcTime"].ToString();
+                Debug.Log(date);
+            }
         Debug.Log(Backend.Utils.GetServerTime());
         }
         else
@@ -61,9 +64,9 @@ public class Server : MonoBehaviour
         const string TAG = "CustomSignUp";
         Debug.Log("-------------" + TAG + "-------------");
    
-        // The same string is sent as both ID and password. If id2 is still null, the backend
+        // The password is the one typed in the password field. If id2 is still null, the backend
         // decides what happens.
-        BackendReturnObject bro = Backend.BMember.CustomSignUp(id2, id2, string.Empty);
+        BackendReturnObject bro = Backend.BMember.CustomSignUp(id2, password.text, string.Empty);
         Debug.Log(bro);
         Debug.Log(bro.GetStatusCode());
     }
@@ -72,13 +75,13 @@ public class Server : MonoBehaviour
     {
         const string TAG = "CustomLogin";
         Debug.Log("-------------" + TAG + "-------------");
-        BackendReturnObject bro = Backend.BMember.CustomLogin(id3, id3, string.Empty);
+        BackendReturnObject bro = Backend.BMember.CustomLogin(id3, password.text, string.Empty);
 
         Debug.Log(bro);
 
         // This sends a second login request with the same credentials. Only the status code of the
         // second response is logged.
-        BackendReturnObject bcro_R = Backend.BMember.CustomLogin(id3, id3, string.Empty);
+        BackendReturnObject bcro_R = Backend.BMember.CustomLogin(id3, password.text, string.Empty);
         Debug.Log(bcro_R.GetStatusCode());
 
     }
@@ -149,8 +152,8 @@ public class Server : MonoBehaviour
 
     /// <summary>
     /// Creates a player's starting rows in three tables: "item", "character" and "Public_Info".
-    /// Only the King's knight starts owned (1) and at level 1. The results are not checked, so if
-    /// one insert fails the others still run.
+    /// Only the King's knight starts owned (1) and at level 1. Each insert's result is logged, and
+    /// if one insert fails the others still run.
     /// </summary>
     public void GameInfoInsert()
     {
@@ -192,7 +195,7 @@ public class Server : MonoBehaviour
         param.Add("potion", dic5);
         param.Add("character", dic);
 
-        Backend.GameInfo.Insert("item", param);
+        Debug.Log(Backend.GameInfo.Insert("item", param));
 
         // Same characters as dic, with "_Level" appended. Add a new character to both
         // dictionaries.
@@ -217,11 +220,11 @@ public class Server : MonoBehaviour
         Param param2 = new Param();
         param2.Add("character_Level", dic2);
 
-        Backend.GameInfo.Insert("character", param2);
+        Debug.Log(Backend.GameInfo.Insert("character", param2));
         Param param3 = new Param();
         param3.Add("current_character", 0);
     
-        Backend.GameInfo.Insert("Public_Info", param3);
+        Debug.Log(Backend.GameInfo.Insert("Public_Info", param3));
     }
 
     public void GameInfoInsert2()
@@ -257,9 +260,8 @@ public class Server : MonoBehaviour
     {
         Debug.Log("-----------------GameInfoDelete-----------------");
 
-        // The map number is passed where a table name is expected. Any missing part of the
-        // response makes the indexing throw.
-        Debug.Log(Backend.GameInfo.Delete(Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON()["rows"][0]["map"]["N"].ToString(), "2018-11-12T11:22:19.386Z"));
+        // Deletes the player's first item row. Without an item row the indexing throws.
+        Debug.Log(Backend.GameInfo.Delete("item", Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON()["rows"][0]["inDate"]["S"].ToString()));
     }
 
     /// <summary>

@@ -11,9 +11,12 @@ namespace Play
         static void Dev(SceneFile s)
         {
             Manager(s);
-            // The developer account the sign-up and login buttons use (id and password alike).
+            // The developer account the sign-up and login buttons use; its password field starts
+            // with the same word.
             global::Server server = s.Add<global::Server>();
             server.id2 = server.id3 = "devtester";
+            server.password = Label(s, "password", null);
+            server.password.text = "devtester";
             s.Add<BackendUtilsTest>();
             s.Add<NotificationExample>();
             s.Add<SharingDemo>().onthetoptext = s.Object("onthetoptext", null, null, false);

@@ -36,9 +36,10 @@ namespace Game.Tests
         public void ServerToolsSignUpLogInNameAndWriteTheDeveloperRowsLoggingEachAnswer()
         {
             OpenDev();
+            Host.Type("Server.password", "s3cret");
             int from = Engine.Log.Count;
             foreach (string action in new[] { "CustomSignUp", "CustomLogin", "ACreateNickname", "GetUserNickname", "ARefreshTheBackendToken",
-                "GameInfoInsert", "GameInfoInsert2", "GameInfoDelete2222", "GameInfoUpdate", "GameInfoDelete", "CheckKeY", "GetPrivateTable", "GetUserInfo" })
+                "GameInfoInsert", "GameInfoInsert2", "GameInfoDelete2222", "GameInfoUpdate", "CheckKeY", "GetPrivateTable", "GetUserInfo" })
                 Host.Tap("Server." + action);
             List<string> log = Engine.Log.Skip(from).ToList();
 
@@ -46,8 +47,8 @@ namespace Game.Tests
             Assert.Equal(new[] { "-------------CustomSignUp-------------", "StatusCode : 201\nReturnValue : {}", "201",
                 "-------------CustomLogin-------------", "StatusCode : 200\nReturnValue : {}", "200" }, log.Take(6));
             Assert.Contains("NickName is NOT null which is dddd", log);
-            // The fixed inDate of the update and the map count passed as the delete's table name find no row.
-            Assert.Equal(2, log.Count(l => l == "StatusCode : 404\nReturnValue : {\"message\":\"no such row\"}"));
+            // The fixed inDate of the update finds no row.
+            Assert.Equal(1, log.Count(l => l == "StatusCode : 404\nReturnValue : {\"message\":\"no such row\"}"));
             Assert.Single(log, "있씁돠");
             Assert.Equal(new[] { "0", "0" }, log.Skip(log.Count - 3).Take(2)); // the map and the blue potion by inDate
             Assert.Contains("\"nickname\":\"dddd\"", log.Last());
@@ -62,10 +63,13 @@ namespace Game.Tests
             Assert.Equal("0", Row("Public_Info")["current_character"]["N"].ToString());
             Assert.Equal("0", Row("Statistic")["Random_Hidden"]["N"].ToString());
             Assert.Equal("1", Row("public_Info")["character_Level"]["M"]["King's_knight_Level"]["N"].ToString());
+            Host.Tap("Server.GameInfoDelete");
+            Assert.Equal(0, Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON()["rows"].Count);
 
             Host.Tap("Server.Logout");
             Assert.Equal("401", Backend.BMember.GetUserInfo().GetStatusCode());
-            Assert.True(Backend.BMember.CustomLogin("devtester", "devtester", "").IsSuccess());
+            Assert.False(Backend.BMember.CustomLogin("devtester", "devtester", "").IsSuccess());
+            Assert.True(Backend.BMember.CustomLogin("devtester", "s3cret", "").IsSuccess());
         }
 
         [Fact]
