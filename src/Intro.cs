@@ -147,6 +147,7 @@ public class Intro : MonoBehaviour
                 }
                 else //로그인 실패한 경우
                 {
+                    gameManager.loadingImage.SetActive(false);
                     Debug.Log("Login failed for some reason");
                 }
             });
@@ -391,18 +392,22 @@ public class Intro : MonoBehaviour
 
             BackEnd.BackendReturnObject BRO = Backend.BMember.CreateNickname(false, nickNameText.text);
 
-            // Status 409 means the nickname is already taken. Any other status, including other
-            // failures, goes on to create the starting records and leave the scene.
+            // Status 409 means the nickname is already taken. Any other failure, or a failed
+            // starting record, shows the network warning and the scene stays.
             if (BRO.GetStatusCode() == "409")
             {
                 warningCanvas.SetActive(true);
                 warningText.text = GameManager.gameManager.menu[112][GameManager.gameManager.nation].ToString(); // 중복된 닉네임
             }
+            else if (!BRO.IsSuccess() || !GameInfoInsert())
+            {
+                warningCanvas.SetActive(true);
+                warningText.text = GameManager.gameManager.menu[113][GameManager.gameManager.nation].ToString();
+            }
             else
             {
-                // The starting records are written before the scene changes. The quest counter is
+                // The starting records were written before the scene changes. The quest counter is
                 // reset locally for the new player.
-                GameInfoInsert();
                 PlayerPrefs.SetInt("Quest", 0);
                 gameManager.MoveScene1();
             }
@@ -577,9 +582,10 @@ public class Intro : MonoBehaviour
     }
     /// <summary>
     /// Creates the three starting records: item, character and Public_Info. The key names are the
-    /// stored field names, so renaming one changes what the server keeps.
+    /// stored field names, so renaming one changes what the server keeps. Returns false at the
+    /// first insert that fails.
     /// </summary>
-    public void GameInfoInsert()
+    public bool GameInfoInsert()
     {
         Dictionary<string, int> dic = new Dictionary<string, int>
         {
@@ -621,7 +627,8 @@ public class Intro : MonoBehaviour
         param.Add("potion", dic);
         param.Add("character", dic2);
 
-        BackEnd.Backend.GameInfo.Insert("item", param);
+        if (!BackEnd.Backend.GameInfo.Insert("item", param).IsSuccess())
+            return false;
 
 
         Dictionary<string, int> dic3 = new Dictionary<string, int>
@@ -694,7 +701,8 @@ public class Intro : MonoBehaviour
             param2.Add("SignUp_Type", 0);
         }
 
-        Backend.GameInfo.Insert("character", param2);
+        if (!Backend.GameInfo.Insert("character", param2).IsSuccess())
+            return false;
 
 
         Param param3 = new Param();
@@ -716,7 +724,7 @@ public class Intro : MonoBehaviour
         param3.Add("stage_thirteen", 9999989);
         param3.Add("stage_fourteen", 9999989);
 
-        Backend.GameInfo.Insert("Public_Info", param3);
+        return Backend.GameInfo.Insert("Public_Info", param3).IsSuccess();
 
 
 

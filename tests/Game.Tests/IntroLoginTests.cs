@@ -105,6 +105,11 @@ namespace Game.Tests
         public void ARefusedGoogleLoginShowsTheNetworkWarning()
         {
             Boot();
+            PlayGamesPlatform.DeviceAccount = null; // the player cancels the sign-in
+            Host.Tap("Intro.GoogleLogin");
+            Assert.False(GameManager.gameManager.loadingImage.activeSelf);
+
+            PlayGamesPlatform.DeviceAccount = "player@gmail.com";
             BackendConsole.ConnectionLost = true;
             Host.Tap("Intro.GoogleLogin");
             Assert.False(GameManager.gameManager.loadingImage.activeSelf);
@@ -159,6 +164,12 @@ namespace Game.Tests
             Host.Tap("Intro.CustomLogin");
             ChooseNickname("Taken");
             Assert.Equal(Menu(112), intro.warningText.text);
+            Assert.Equal("Intro", Engine.ActiveScene);
+
+            // With the connection lost, no name is set: the network warning, and no starting rows.
+            BackendConsole.ConnectionLost = true;
+            ChooseNickname("Fresh");
+            Assert.Equal(Menu(113), intro.warningText.text);
             Assert.Equal("Intro", Engine.ActiveScene);
         }
 
