@@ -39,8 +39,8 @@ public class AD : MonoBehaviour
 
     public void Ad_Save()
     {
-        // Every Ad_ method shows only an already loaded ad; otherwise it just logs and no reward
-        // is given.
+        // Every Ad_ method shows only an already loaded ad; otherwise it asks for another load,
+        // logs, and no reward is given.
         if (rewardBasedVideo.IsLoaded())
         {
             ad_id = 1;
@@ -49,6 +49,7 @@ public class AD : MonoBehaviour
         }
         else
         {
+            RequestRewardBasedVideo();
             Debug.Log("광고가 없습니다.");
         }
     }
@@ -62,6 +63,7 @@ public class AD : MonoBehaviour
         }
         else
         {
+            RequestRewardBasedVideo();
             Debug.Log("광고가 없습니다.");
         }
     }
@@ -74,6 +76,7 @@ public class AD : MonoBehaviour
         }
         else
         {
+            RequestRewardBasedVideo();
             Debug.Log("광고가 없습니다.");
         }
     }
@@ -87,6 +90,7 @@ public class AD : MonoBehaviour
         }
         else
         {
+            RequestRewardBasedVideo();
             Debug.Log("광고가 없습니다.");
         }
     }
@@ -100,6 +104,7 @@ public class AD : MonoBehaviour
         }
         else
         {
+            RequestRewardBasedVideo();
             Debug.Log("광고가 없습니다.");
         }
     }
@@ -112,6 +117,7 @@ public class AD : MonoBehaviour
         }
         else
         {
+            RequestRewardBasedVideo();
             Debug.Log("광고가 없습니다.");
         }
     }
@@ -137,7 +143,8 @@ public class AD : MonoBehaviour
         this.rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
         this.rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
 
-        // The first load is requested at startup; each later load is requested on close.
+        // The first load is requested at startup; each later load is requested on close, or when
+        // an ad is asked for and none is loaded.
         this.RequestRewardBasedVideo();
     }
     private void RequestRewardBasedVideo()

@@ -70,6 +70,11 @@ namespace Game.Tests
             Host.Tap("Main_Ad.Ad_Coin_Click"); // no ad could load after that one
             Assert.Equal(5, RewardBasedVideoAd.Shown);
             Assert.Equal("광고가 없습니다.", Engine.Log.Last());
+            // Each ask with no ad loaded asks for a load, so once ads fill again a later ask shows one.
+            RewardBasedVideoAd.NoFill = false;
+            Host.Tap("Main_Ad.Ad_Coin_Click");
+            Host.Tap("Main_Ad.Ad_Coin_Click");
+            Assert.Equal(6, RewardBasedVideoAd.Shown);
         }
 
         [Fact]
