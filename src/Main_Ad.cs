@@ -73,6 +73,7 @@ public class Main_Ad : MonoBehaviour
                 {
                     mainServer.gameManager.MoveIntroScene();
                     Debug.Log("서버초기화");
+                    return;
                 }
                 mainServer.current_time = DateTime.Parse(Backend.Utils.GetServerTime().GetReturnValuetoJSON()["utcTime"].ToString());
                 ad_table = Backend.GameInfo.GetPrivateContents("Ad").GetReturnValuetoJSON();
@@ -100,10 +101,12 @@ public class Main_Ad : MonoBehaviour
         if (ad_table["rows"].Count == 0)
         {
             Param param = new Param();
-            param.Add("ad_map", "1/5/2019 11:45:31 PM");
-            param.Add("ad_coin", "1/5/2019 11:45:31 PM");
-            param.Add("ad_gem", "1/5/2019 11:45:31 PM");
-            param.Add("ad_potion", "1/5/2019 11:45:31 PM");
+            // Written in the device's own date form, as every later ad time is, so Parse reads it back.
+            string first_time = new DateTime(2019, 1, 5, 23, 45, 31).ToString();
+            param.Add("ad_map", first_time);
+            param.Add("ad_coin", first_time);
+            param.Add("ad_gem", first_time);
+            param.Add("ad_potion", first_time);
             Backend.GameInfo.Insert("Ad", param);
             ad_table = Backend.GameInfo.GetPrivateContents("Ad").GetReturnValuetoJSON();
             Ad_Map_Check();
@@ -234,7 +237,7 @@ public class Main_Ad : MonoBehaviour
         Reward_check = true;
 
         NotificationManager.SendWithAppIcon(TimeSpan.FromHours(3), GameManager.gameManager.menu[56][GameManager.gameManager.nation].ToString(),      // 젬 광고 푸쉬 알림
-            GameManager.gameManager.menu[182][GameManager.gameManager.nation].ToString(), new Color(5686f, 0.2f, 0.9333f), NotificationIcon.Bell);
+            GameManager.gameManager.menu[182][GameManager.gameManager.nation].ToString(), new Color(0.5686f, 0.2f, 0.9333f), NotificationIcon.Bell);
 
         Param log_param = new Param();
         log_param.Add("What_Ad", "gem");
@@ -735,9 +738,9 @@ public class Main_Ad : MonoBehaviour
         {
             timeCount = (ObscuredFloat)(timeCount - Time.deltaTime);
 
-            if (timeCount <= -60 || (min == 1 && hour == 0))
+            if (timeCount <= -60)
             {
-                if (min <= 0)
+                if (min <= 0 || (min == 1 && hour == 0))
                 {
                     if (hour == 0)
                         min = -2;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Assets.SimpleAndroidNotifications;
 using BackEnd;
@@ -75,6 +76,22 @@ namespace Game.Tests
             Host.Tap("Main_Ad.Ad_Coin_Click");
             Host.Tap("Main_Ad.Ad_Coin_Click");
             Assert.Equal(6, RewardBasedVideoAd.Shown);
+        }
+
+        [Fact]
+        public void ANewPlayersAdsAreReadyWhateverThePhonesCalendar()
+        {
+            CultureInfo phone = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("fa-IR");
+                Stage3PlayerInLobby();
+                Assert.Equal(new[] { "AD", "AD", "AD", "AD" }, Timers());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = phone;
+            }
         }
 
         [Fact]
