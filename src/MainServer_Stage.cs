@@ -411,7 +411,7 @@ public class MainServer_Stage : MonoBehaviour
     public Sprite sprites_Lock;
 
     /// <summary>
-    /// Placed on finished stage icons, through Chage_Star or directly when the stored stage is 13.
+    /// Placed on finished stage icons through Chage_Star.
     /// </summary>
     [HideInInspector]
     public Sprite sprites_Star;
@@ -523,14 +523,12 @@ public class MainServer_Stage : MonoBehaviour
                     stage12_Icon.sprite = sprites_Lock;
                 }
                 break;
-            // Value 13 runs the whole chain, then sets the star sprite on icons 11 and 12 directly.
-            // This swaps the sprite only, without the position and scale change that Chage_Star
-            // applies.
+            // Value 13 runs the whole chain, then stars icon 12 too, since every stage is finished.
             case 13:
                 {
                     Stage12_On();
                     stage11_Icon.sprite = sprites_Star;
-                    stage12_Icon.sprite = sprites_Star;
+                    Chage_Star(stage12_Icon);
                 }
                 break;
         }

@@ -69,6 +69,8 @@ namespace Game.Tests
             Assert.True(stage.stage12_Start_Shadow.enabled);
             Assert.Same(stage.sprites_Star, stage.stage11_Icon.sprite);
             Assert.Same(stage.sprites_Star, stage.stage12_Icon.sprite);
+            Assert.Equal(stage.stage11_Icon.transform.localScale, stage.stage12_Icon.transform.localScale); // as a star sits
+            Assert.Equal(stage.stage11_Icon.transform.localPosition, stage.stage12_Icon.transform.localPosition);
         }
 
         [Fact]
