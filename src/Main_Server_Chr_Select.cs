@@ -117,11 +117,11 @@ public class Main_Server_Chr_Select : MonoBehaviour
         BackEnd.BackendReturnObject bro = BackEnd.Backend.BMember.GetUserInfo();
 
 
-        // On failure the intro scene is requested, but Awake keeps going and still reads "row"
-        // from the failed response.
+        // On failure the intro scene is requested and Awake stops there.
         if (!bro.IsSuccess())
         {
             gameManager.MoveIntroScene();
+            return;
         }
         inDate = (ObscuredString)bro.GetReturnValuetoJSON()["row"]["inDate"].ToString();
         nickname.text = bro.GetReturnValuetoJSON()["row"]["nickname"].ToString();
@@ -403,9 +403,9 @@ public class Main_Server_Chr_Select : MonoBehaviour
            
             is_Level_Not_Zero = true;
         }
-        // The level-up button is drawn white only when the owned cards cover the cost, which
-        // equals the current level. Level_Up tests the same condition.
-        if (current_Level <= current_count)
+        // The level-up button is drawn white only for an owned hero whose cards cover the cost,
+        // which equals the current level. Level_Up tests the same condition.
+        if (current_Level <= current_count && is_Level_Not_Zero)
         {
             level_Up_Image.color = mainServer_Stage.whight;
             level_Up_Image_Text.color = mainServer_Stage.whight;
@@ -645,9 +645,10 @@ public class Main_Server_Chr_Select : MonoBehaviour
         // A coroutine started by name can only be stopped by that same name. Stopping it first
         // keeps a quick second level-up from resuming the music halfway through the new sound.
         StopCoroutine("Pause_BackGround_Sound");
-        // This check uses the values cached when the hero was selected. The per-hero checks below
-        // test again after Level_Read and Count_Read refresh the server values.
-        if (current_Level <= current_count)
+        // This check uses the values cached when the hero was selected; a hero not owned (shown
+        // as level 1) takes no level-up. The per-hero checks below test again after Level_Read
+        // and Count_Read refresh the server values.
+        if (current_Level <= current_count && is_Level_Not_Zero)
         {
             mainServer_Chr.Level_Read();
             mainServer_Chr.Count_Read();
