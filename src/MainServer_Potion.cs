@@ -37,9 +37,11 @@ public class MainServer_Potion : MonoBehaviour
         else
         {
             // When the SDK is already initialized, the callback runs directly. It only logs a
-            // failed connection and does not stop the reads that follow in Start.
+            // failed connection; Start stops below without reading.
             backendCallback();
         }
+        if (Backend.IsInitialized == false)
+            return;
 
         //백엔드 값 읽기
         inDate = Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON()["rows"][0]["inDate"]["S"].ToString();

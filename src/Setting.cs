@@ -271,8 +271,10 @@ public class Setting : MonoBehaviour
             //  SingUp_Type : 1   구글   
             Param param = new Param();
             param.Add("SignUp_Type", 1);
-            // The new sign-up type is saved so Start and GoogleLogin see the account as linked.
+            // The new sign-up type is saved, and the cached row read again, so Start and GoogleLogin
+            // see the account as linked.
             Backend.GameInfo.Update("character", (string)mainServer_Chr.inDate2, param);
+            mainServer_Chr.character = Backend.GameInfo.GetPrivateContents("character").GetReturnValuetoJSON();
 
             google_Image.color = new Color(0.6588f, 0.6588f, 0.6588f);
             google_Text.text = GameManager.gameManager.menu[165][GameManager.gameManager.nation].ToString();
