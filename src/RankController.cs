@@ -160,15 +160,25 @@ public class RankController : MonoBehaviour
     }
    
     /// <summary>
+    /// One field of row i of an answer's rows, or empty where the request failed or has no such
+    /// row (a board of fewer than ten players, a nickname or hero lookup that found no one).
+    /// </summary>
+    private string Rank_Row(BackendReturnObject bro, int i, string field, string type)
+    {
+        var json = bro.GetReturnValuetoJSON();
+        return bro.IsSuccess() && i < json["rows"].Count ? json["rows"][i][field][type].ToString() : string.Empty;
+    }
+
+    /// <summary>
     /// Fills the whole board for the leaderboard in currrent_rank_uuid, so every caller must set
-    /// that field first. The code indexes rows 0 to 9 without checking, so it expects at least ten
-    /// ranked entries.
+    /// that field first. Slots past the rows the board has (fewer than ten ranked players, or a
+    /// failed request) are left empty, and so are the top three's heroes.
     /// </summary>
     private void Rank_Set()
     {
 
-        // If this call fails, the player's own rank shows "-". The top-ten calls below have no
-        // such fallback.
+        // If this call fails, the player's own rank shows "-". The top-ten slots below are left
+        // empty instead.
         var bro = Backend.Rank.GetMyRank(currrent_rank_uuid);
         if (bro.IsSuccess())
             rank_TEXT.text = bro.GetReturnValuetoJSON()["rows"][0]["rank"]["N"].ToString();
@@ -180,7 +190,7 @@ public class RankController : MonoBehaviour
         var bro_1 = Backend.Rank.GetRankByUuid(currrent_rank_uuid);
         // 닉네임
 
-        rank_1_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][0]["nickname"]["S"].ToString();
+        rank_1_nickname.text = Rank_Row(bro_1, 0, "nickname", "S");
         // Names with any OtherLetter character are drawn bold; all others are drawn normal. Each
         // label is set both ways, so a style left over from the previous board never carries into
         // this one.
@@ -197,7 +207,7 @@ public class RankController : MonoBehaviour
             rank_1_nickname_UpPoistion.fontStyle = FontStyle.Normal;
 
 
-        rank_2_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][1]["nickname"]["S"].ToString();
+        rank_2_nickname.text = Rank_Row(bro_1, 1, "nickname", "S");
         if (IsHangul(rank_2_nickname.text))
             rank_2_nickname.fontStyle = FontStyle.Bold;
         else
@@ -209,7 +219,7 @@ public class RankController : MonoBehaviour
             rank_2_nickname_UpPoistion.fontStyle = FontStyle.Normal;
 
 
-        rank_3_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][2]["nickname"]["S"].ToString();
+        rank_3_nickname.text = Rank_Row(bro_1, 2, "nickname", "S");
         if (IsHangul(rank_3_nickname.text))
             rank_3_nickname.fontStyle = FontStyle.Bold;
         else
@@ -221,43 +231,43 @@ public class RankController : MonoBehaviour
             rank_3_nickname_UpPoistion.fontStyle = FontStyle.Normal;
 
 
-        rank_4_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][3]["nickname"]["S"].ToString();
+        rank_4_nickname.text = Rank_Row(bro_1, 3, "nickname", "S");
         if (IsHangul(rank_4_nickname.text))
             rank_4_nickname.fontStyle = FontStyle.Bold;
         else
             rank_4_nickname.fontStyle = FontStyle.Normal;
 
-        rank_5_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][4]["nickname"]["S"].ToString();
+        rank_5_nickname.text = Rank_Row(bro_1, 4, "nickname", "S");
         if (IsHangul(rank_5_nickname.text))
             rank_5_nickname.fontStyle = FontStyle.Bold;
         else
             rank_5_nickname.fontStyle = FontStyle.Normal;
 
-        rank_6_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][5]["nickname"]["S"].ToString();
+        rank_6_nickname.text = Rank_Row(bro_1, 5, "nickname", "S");
         if (IsHangul(rank_6_nickname.text))
             rank_6_nickname.fontStyle = FontStyle.Bold;
         else
             rank_6_nickname.fontStyle = FontStyle.Normal;
 
-        rank_7_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][6]["nickname"]["S"].ToString();
+        rank_7_nickname.text = Rank_Row(bro_1, 6, "nickname", "S");
         if (IsHangul(rank_7_nickname.text))
             rank_7_nickname.fontStyle = FontStyle.Bold;
         else
             rank_7_nickname.fontStyle = FontStyle.Normal;
 
-        rank_8_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][7]["nickname"]["S"].ToString();
+        rank_8_nickname.text = Rank_Row(bro_1, 7, "nickname", "S");
         if (IsHangul(rank_8_nickname.text))
             rank_8_nickname.fontStyle = FontStyle.Bold;
         else
             rank_8_nickname.fontStyle = FontStyle.Normal;
 
-        rank_9_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][8]["nickname"]["S"].ToString();
+        rank_9_nickname.text = Rank_Row(bro_1, 8, "nickname", "S");
         if (IsHangul(rank_9_nickname.text))
             rank_9_nickname.fontStyle = FontStyle.Bold;
         else
             rank_9_nickname.fontStyle = FontStyle.Normal;
 
-        rank_10_nickname.text = bro_1.GetReturnValuetoJSON()["rows"][9]["nickname"]["S"].ToString();
+        rank_10_nickname.text = Rank_Row(bro_1, 9, "nickname", "S");
         if (IsHangul(rank_10_nickname.text))
             rank_10_nickname.fontStyle = FontStyle.Bold;
         else
@@ -265,33 +275,33 @@ public class RankController : MonoBehaviour
 
         // Ranks 1 to 3 have no text label here. Only ranks 4 to 10 are written, taken from the
         // same rows as their names.
-        rank_4.text = bro_1.GetReturnValuetoJSON()["rows"][3]["rank"]["N"].ToString();
-        rank_5.text = bro_1.GetReturnValuetoJSON()["rows"][4]["rank"]["N"].ToString();
-        rank_6.text = bro_1.GetReturnValuetoJSON()["rows"][5]["rank"]["N"].ToString();
-        rank_7.text = bro_1.GetReturnValuetoJSON()["rows"][6]["rank"]["N"].ToString();
-        rank_8.text = bro_1.GetReturnValuetoJSON()["rows"][7]["rank"]["N"].ToString();
-        rank_9.text = bro_1.GetReturnValuetoJSON()["rows"][8]["rank"]["N"].ToString();
-        rank_10.text = bro_1.GetReturnValuetoJSON()["rows"][9]["rank"]["N"].ToString();
+        rank_4.text = Rank_Row(bro_1, 3, "rank", "N");
+        rank_5.text = Rank_Row(bro_1, 4, "rank", "N");
+        rank_6.text = Rank_Row(bro_1, 5, "rank", "N");
+        rank_7.text = Rank_Row(bro_1, 6, "rank", "N");
+        rank_8.text = Rank_Row(bro_1, 7, "rank", "N");
+        rank_9.text = Rank_Row(bro_1, 8, "rank", "N");
+        rank_10.text = Rank_Row(bro_1, 9, "rank", "N");
 
         // 1. "1" : gameindate을 닉네임을 통해서 받아옴
         var bro_1_gameindate = Backend.Social.GetGamerIndateByNickname (rank_1_nickname.text);
        
         // 2. 1번에서 받아온 gameindate를 가지고 bro_1_ok_character에 character 정보 받아옴
-        var bro_1_ok_character = Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", bro_1_gameindate.GetReturnValuetoJSON()["rows"][0]["inDate"]["S"].ToString());
+        var bro_1_ok_character = Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", Rank_Row(bro_1_gameindate, 0, "inDate", "S"));
         // The character id is kept as its string form, because the switches below match on "0" to
         // "15".
-        ObscuredString chr_current_1 = bro_1_ok_character.GetReturnValuetoJSON()["rows"][0]["current_character"]["N"].ToString();
+        ObscuredString chr_current_1 = Rank_Row(bro_1_ok_character, 0, "current_character", "N");
 
         // Players 2 and 3 go through the same two-step lookup: nickname to inDate, then inDate to
         // the "Public_Info" row. This means each call relies on the nickname matching exactly one
         // gamer.
         var bro_2_gameindate = Backend.Social.GetGamerIndateByNickname(rank_2_nickname.text);
-        var bro_2_ok_character = Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", bro_2_gameindate.GetReturnValuetoJSON()["rows"][0]["inDate"]["S"].ToString());
-        ObscuredString chr_current_2 = bro_2_ok_character.GetReturnValuetoJSON()["rows"][0]["current_character"]["N"].ToString();
+        var bro_2_ok_character = Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", Rank_Row(bro_2_gameindate, 0, "inDate", "S"));
+        ObscuredString chr_current_2 = Rank_Row(bro_2_ok_character, 0, "current_character", "N");
 
         var bro_3_gameindate = Backend.Social.GetGamerIndateByNickname(rank_3_nickname.text);
-        var bro_3_ok_character = Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", bro_3_gameindate.GetReturnValuetoJSON()["rows"][0]["inDate"]["S"].ToString());
-        ObscuredString chr_current_3 = bro_3_ok_character.GetReturnValuetoJSON()["rows"][0]["current_character"]["N"].ToString();
+        var bro_3_ok_character = Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", Rank_Row(bro_3_gameindate, 0, "inDate", "S"));
+        ObscuredString chr_current_3 = Rank_Row(bro_3_ok_character, 0, "current_character", "N");
 
         // 시간
 
@@ -304,21 +314,26 @@ public class RankController : MonoBehaviour
             {
                 // The shared builder mainServer_Chr.sb is reused for each row and emptied after
                 // each one, so it must be empty when the loop starts.
-                ObscuredFloat time_1 = float.Parse(bro_1.GetReturnValuetoJSON()["rows"][i]["score"]["N"].ToString());
+                // A row the board does not have leaves the builder, and so its score label, empty.
+                string score_1 = Rank_Row(bro_1, i, "score", "N");
+                if (score_1 != string.Empty)
+                {
+                    ObscuredFloat time_1 = float.Parse(score_1);
 
-                // Whole minutes: the seconds value is truncated to int before dividing, so 125.5
-                // gives 2.
-                ObscuredFloat time_1_Min = (int)time_1 / 60;
+                    // Whole minutes: the seconds value is truncated to int before dividing, so 125.5
+                    // gives 2.
+                    ObscuredFloat time_1_Min = (int)time_1 / 60;
 
-                mainServer_Chr.sb.Append(string.Format("{0:00}", time_1_Min));
-                mainServer_Chr.sb.Append(":");
-                // Remaining whole seconds: for 125.5 this is 125 - 2 * 60 = 5, shown as "05".
-                mainServer_Chr.sb.Append(string.Format("{0:00}", ((int)time_1 - time_1_Min * 60)));
-                mainServer_Chr.sb.Append(":");
-                // Fraction part: 0.5 formats as ".50000", and Substring(1) drops the leading dot.
-                // The full text for 125.5 is therefore "02:05:50000", and a whole number of
-                // seconds ends in "00000".
-                mainServer_Chr.sb.Append(string.Format("{0:#.00000}", (time_1 - (float)((int)time_1))).Substring(1));
+                    mainServer_Chr.sb.Append(string.Format("{0:00}", time_1_Min));
+                    mainServer_Chr.sb.Append(":");
+                    // Remaining whole seconds: for 125.5 this is 125 - 2 * 60 = 5, shown as "05".
+                    mainServer_Chr.sb.Append(string.Format("{0:00}", ((int)time_1 - time_1_Min * 60)));
+                    mainServer_Chr.sb.Append(":");
+                    // Fraction part: 0.5 formats as ".50000", and Substring(1) drops the leading dot.
+                    // The full text for 125.5 is therefore "02:05:50000", and a whole number of
+                    // seconds ends in "00000".
+                    mainServer_Chr.sb.Append(string.Format("{0:#.00000}", (time_1 - (float)((int)time_1))).Substring(1));
+                }
 
                 // Maps the loop index to the score label of the same row, so index 0 fills
                 // rank_1_score.
@@ -363,16 +378,16 @@ public class RankController : MonoBehaviour
         }
         else
         {
-            rank_1_score.text = bro_1.GetReturnValuetoJSON()["rows"][0]["score"]["N"].ToString();
-            rank_2_score.text = bro_1.GetReturnValuetoJSON()["rows"][1]["score"]["N"].ToString();
-            rank_3_score.text = bro_1.GetReturnValuetoJSON()["rows"][2]["score"]["N"].ToString();
-            rank_4_score.text = bro_1.GetReturnValuetoJSON()["rows"][3]["score"]["N"].ToString();
-            rank_5_score.text = bro_1.GetReturnValuetoJSON()["rows"][4]["score"]["N"].ToString();
-            rank_6_score.text = bro_1.GetReturnValuetoJSON()["rows"][5]["score"]["N"].ToString();
-            rank_7_score.text = bro_1.GetReturnValuetoJSON()["rows"][6]["score"]["N"].ToString();
-            rank_8_score.text = bro_1.GetReturnValuetoJSON()["rows"][7]["score"]["N"].ToString();
-            rank_9_score.text = bro_1.GetReturnValuetoJSON()["rows"][8]["score"]["N"].ToString();
-            rank_10_score.text = bro_1.GetReturnValuetoJSON()["rows"][9]["score"]["N"].ToString();
+            rank_1_score.text = Rank_Row(bro_1, 0, "score", "N");
+            rank_2_score.text = Rank_Row(bro_1, 1, "score", "N");
+            rank_3_score.text = Rank_Row(bro_1, 2, "score", "N");
+            rank_4_score.text = Rank_Row(bro_1, 3, "score", "N");
+            rank_5_score.text = Rank_Row(bro_1, 4, "score", "N");
+            rank_6_score.text = Rank_Row(bro_1, 5, "score", "N");
+            rank_7_score.text = Rank_Row(bro_1, 6, "score", "N");
+            rank_8_score.text = Rank_Row(bro_1, 7, "score", "N");
+            rank_9_score.text = Rank_Row(bro_1, 8, "score", "N");
+            rank_10_score.text = Rank_Row(bro_1, 9, "score", "N");
         }
 
 
@@ -676,9 +691,8 @@ public class RankController : MonoBehaviour
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_1_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_1_success_Count"]["N"].ToString();
         // Rate as a percentage: 3 successes out of 12 attempts gives 25, shown as "25.00%". Both
-        // texts must parse as floats, and a count of 0 attempts makes the division produce NaN or
-        // Infinity rather than throwing.
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        // texts must parse as floats; with no attempt yet the rate is 0.
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         // The builder is shared with Rank_Set, so it is emptied here before that method runs.
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
@@ -720,7 +734,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_2_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_2_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -760,7 +774,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_3_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_3_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -800,7 +814,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_4_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_4_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -841,7 +855,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_5_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_5_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -880,7 +894,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_6_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_6_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -919,7 +933,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_7_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_7_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -958,7 +972,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_8_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_8_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -1001,7 +1015,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_9_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_9_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -1042,7 +1056,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_10_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_10_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();
@@ -1084,7 +1098,7 @@ public class RankController : MonoBehaviour
 
         challenge_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_11_challenge_Count"]["N"].ToString();
         success_Count.text = mainServer_Chr.character["rows"][0]["challenge_success_count"][0]["stage_11_success_Count"]["N"].ToString();
-        ObscuredFloat success_probability = (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
+        ObscuredFloat success_probability = challenge_Count.text == "0" ? 0 : (float.Parse(success_Count.text) / float.Parse(challenge_Count.text)) * 100;
         mainServer_Chr.sb.Append(success_probability.ToString("F2"));
         mainServer_Chr.sb.Append("%");
         success_Probability.text = mainServer_Chr.sb.ToString();

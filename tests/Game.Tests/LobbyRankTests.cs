@@ -84,6 +84,13 @@ namespace Game.Tests
             // No record on stage 2.
             Host.Tap("RankController.Rank_Stage2");
             Assert.Equal(new[] { "-", "00:00:00", "0", "0" }, new[] { rank.rank_TEXT.text, rank.bestTime.text, rank.challenge_Count.text, rank.success_Count.text });
+
+            // With the connection lost, stage 3's tab still opens, on an empty board with no heroes.
+            Host.Run("network off");
+            Host.Tap("RankController.Rank_Stage3");
+            Assert.Equal(Find<MainServer_Stage>().whight, rank.stage3_Text.color);
+            Assert.All(Board(rank), slot => Assert.Equal(" ", slot));
+            Assert.DoesNotContain(typeof(Rank_Animation).GetFields(), f => f.GetValue(podium) is GameObject model && model.activeSelf);
             Assert.Empty(Engine.Errors);
         }
 
