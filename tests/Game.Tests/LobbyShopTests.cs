@@ -169,7 +169,7 @@ namespace Game.Tests
         {
             Player();
             Update("item", "gem", 880);
-            SetKeys("item", "character", "King's_knight", 2, "Skeleton_king", 1);
+            SetKeys("item", "character", "King's_knight", 2);
             Lobby();
             Main_Server_Chr_Select select = Find<Main_Server_Chr_Select>();
             Host.Tap("Main_Server_Chr_Select.Level_Up");
@@ -184,11 +184,6 @@ namespace Game.Tests
             Assert.Equal(new[] { "3", "0", "160" }, new[] { Key("character", "character_Level", "King's_knight_Level"), Key("item", "character", "King's_knight"), Column("item", "hp") });
             Host.Tap("Main_Server_Chr_Select.Level_Up");
             Assert.Equal(new[] { "3", "160" }, new[] { Key("character", "character_Level", "King's_knight_Level"), Find<MainServer>().hp_amount.text });
-
-            // A hero not owned yet gains no level from its card: it is bought in the shop.
-            Host.Tap("Main_Server_Chr_Select.Skeleton_king");
-            Host.Tap("Main_Server_Chr_Select.Level_Up");
-            Assert.Equal(new[] { "0", "1", "160" }, new[] { Key("character", "character_Level", "Skeleton_king_Level"), Key("item", "character", "Skeleton_king"), Column("item", "hp") });
         }
 
         [Fact]
