@@ -69,8 +69,9 @@ public class CannonBallSpawn : MonoBehaviour
     void Start()
     {
 
-        // Start and OnEnable both start Spawn, so the first activation can run two firing loops
-        // together.
+        // OnEnable has already started Spawn on the first activation; stopping it first keeps a
+        // single firing loop.
+        StopAllCoroutines();
         StartCoroutine(Spawn());
         cannonBall.transform.position = transform.position;
 

@@ -31,6 +31,8 @@ public class WoodSpawn : MonoBehaviour
 
     void Start()
     {
+        // The first activation ran OnEnable, which started Spawn; stop it so one cycle runs.
+        StopAllCoroutines();
         StartCoroutine(Spawn());
 
         wood.transform.position = transform.position;

@@ -167,6 +167,11 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToList()) c.Stop();
         }
 
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine c in coroutines.ToList()) c.Stop();
+        }
+
         public static void print(object message) { Debug.Log(message); }
     }
 

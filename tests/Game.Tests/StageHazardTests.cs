@@ -67,7 +67,9 @@ namespace Game.Tests
             Assert.True(spear.localScale.y < 0.3f);
             GameObject ball = Named("CannonBall");
             GameObject wood = Named("Wood");
-            Host.Wait(2.2f);
+            Host.Wait(0.75f);
+            Assert.InRange(Named("CannonBarrel").transform.localScale.y, 1.02f, 1.045f);
+            Host.Wait(1.45f);
             Assert.True(ball.activeSelf && wood.activeSelf);
             Assert.True(ball.transform.position.x < 9f);
 
