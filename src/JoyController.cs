@@ -40,7 +40,7 @@ public class JoyController : MonoBehaviour
             // These swapped positions are repeated in Start; keep both copies in step.
             joystick_rect.anchoredPosition = new Vector2(960, -5);
             joyButton_rect.anchoredPosition = new Vector2(-496, 539.2323f);
-            joystick_background.anchoredPosition = new Vector2(615, 173);
+            if (joystick_background != null) joystick_background.anchoredPosition = new Vector2(615, 173);
             Change_Left_Right_Image.transform.localScale = new Vector2(-1, 1);
             check = true;
             PlayerPrefs.SetInt("JoyStick", -1);
@@ -51,7 +51,7 @@ public class JoyController : MonoBehaviour
             // is called.
             joystick_rect.anchoredPosition = joystick_rect_Vector2;
             joyButton_rect.anchoredPosition = joyButton_rect_Vector2;
-            joystick_background.anchoredPosition = joystick_background_Vector2;
+            if (joystick_background != null) joystick_background.anchoredPosition = joystick_background_Vector2;
             Change_Left_Right_Image.transform.localScale = new Vector2(1, 1);
             check = false;
             PlayerPrefs.SetInt("JoyStick", 0);
@@ -85,8 +85,8 @@ public class JoyController : MonoBehaviour
         {
             joystick_rect.anchoredPosition = new Vector2(960, -5);
             joyButton_rect.anchoredPosition = new Vector2(-496, 539.2323f);
-            // This line runs even when joystick_background was null above.
-            joystick_background.anchoredPosition = new Vector2(615, 173);
+            // Skipped, like the capture above, when joystick_background is not assigned.
+            if (joystick_background != null) joystick_background.anchoredPosition = new Vector2(615, 173);
             Change_Left_Right_Image.transform.localScale = new Vector2(-1, 1);
             check = true;
         }

@@ -111,6 +111,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SwappedControlsLoadAndSwapBackWithoutAStickBackground()
+        {
+            NewPlayer();
+            PlayerPrefs.SetInt("JoyStick", -1);
+            Host.Run("scene Stage2");
+            JoyController joy = Find<JoyController>();
+            joy.joystick_background = null;
+            Host.Wait(1);
+            Assert.Equal(-1f, joy.Change_Left_Right_Image.transform.localScale.x);
+            Host.Tap("JoyController.Change_Left_Right");
+            Assert.Equal(new Vector2(0, 539.2323f), joy.joyButton.GetComponent<RectTransform>().anchoredPosition);
+            Assert.Empty(Engine.Errors);
+        }
+
+        [Fact]
         public void ClimbingACornerTurnsTheCameraCountsTheFloorAndHeals()
         {
             NewPlayer();
