@@ -278,12 +278,12 @@ public class TypeEffect : MonoBehaviour
             case 18:
                 this.fullText = GameManager.gameManager.data[12][GameManager.gameManager.nation].ToString();
                 StartCoroutine("ShowText");
-                // This starts by delegate, not by name, so the StopCoroutine("ShowText") call does
-                // not cancel it.
-                StartCoroutine(Show_Map());
+                // Started by name, so step 19 can cancel it before its one second is up.
+                StartCoroutine("Show_Map");
                 break;
             case 19:
-                // This hides the map that step 18 showed.
+                // This hides the map that step 18 showed, or stops it from showing.
+                StopCoroutine("Show_Map");
                 map.SetActive(false);
                 this.fullText = GameManager.gameManager.data[13][GameManager.gameManager.nation].ToString();
                 StartCoroutine("ShowText");

@@ -122,6 +122,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TappingPastTheMapLineAtOnceLeavesTheMapHidden()
+        {
+            NewPlayer();
+            Load(1);
+            Host.Touch("Player", "Tutorial_Collider");
+            Next(2, 0.1f);
+            Host.Wait(2);
+            Assert.Equal(Data(13), Line());
+            Assert.False(Find<TypeEffect>().map.activeSelf);
+        }
+
+        [Fact]
         public void TheTutorialShowsEachStepAtItsTriggerAndTeachesAPotion()
         {
             NewPlayer();
