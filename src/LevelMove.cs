@@ -140,9 +140,9 @@ public class LevelMove : MonoBehaviour
     {
         if(Application.platform == RuntimePlatform.Android)
         {
-            // GetKey is true on every frame the key is held, so the sound repeats while it is
-            // down.
-            if (Input.GetKey(KeyCode.Escape))
+            // GetKeyDown is true only on the frame the key goes down, so one press plays the sound
+            // once.
+            if (Input.GetKeyDown(KeyCode.Escape))
             {
                 mainServer.mainSound.ButtonSound(); 
                 exit_Popup.SetActive(true);

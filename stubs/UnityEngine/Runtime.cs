@@ -49,6 +49,7 @@ namespace UnityEngine
         public static void Release(string key) { if (held.Remove(key)) released.Add(key); }
 
         public static bool GetKey(KeyCode key) { return held.Contains(key.ToString()); }
+        public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key.ToString()); }
 
         public static float GetAxis(string axisName)
         {
