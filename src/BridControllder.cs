@@ -13,7 +13,7 @@ public class BridControllder : MonoBehaviour
     /// </summary>
     ObscuredBool playerCheck;
     /// <summary>
-    /// Makes sure the bird achievement is counted once per bird, even if both Move coroutines run.
+    /// Makes sure the bird achievement is counted once per bird.
     /// </summary>
     ObscuredBool overlap_Check;
 
@@ -28,7 +28,8 @@ public class BridControllder : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
 
-        if (other.CompareTag("Player"))
+        // Only the first entry starts a flight, so Move and Move2 never run together.
+        if (other.CompareTag("Player") && !playerCheck)
         {
             playerCheck = true;
             birSound.Pause();
