@@ -335,6 +335,7 @@ public class Item : MonoBehaviour {
             server_warnning.SetActive(true);
             Debug.Log("서버와 연결이 끊겼습니다.");
             Backend.BMember.LoginWithTheBackendToken();
+            return;
         }
         if (what_Stage == 3 || what_Stage == 6 || what_Stage == 9 || what_Stage == 11 || what_Stage == 12)
         {
