@@ -43,7 +43,7 @@ public class BridControllder : MonoBehaviour
             // which way it flies. At equal coordinates no flight starts.
             switch (player.direction)
             {
-                case 1:
+                case Player.RotateDir.Front:
 
                     if (transform.position.x > player.transform.position.x)
                     {
@@ -57,7 +57,7 @@ public class BridControllder : MonoBehaviour
 
                     }
                     break;
-                case 2:
+                case Player.RotateDir.Right:
                     if (transform.position.z > player.transform.position.z)
                     {
                         StartCoroutine(Move());
@@ -67,7 +67,7 @@ public class BridControllder : MonoBehaviour
                         StartCoroutine(Move2());
                     }
                     break;
-                case 3:
+                case Player.RotateDir.Back:
                     if (transform.position.x > player.transform.position.x)
                     {
                         StartCoroutine(Move2());
@@ -77,7 +77,7 @@ public class BridControllder : MonoBehaviour
                         StartCoroutine(Move());
                     }
                     break;
-                case 4:
+                case Player.RotateDir.Left:
                     if (transform.position.z > player.transform.position.z)
                     {
                         StartCoroutine(Move2());
@@ -186,18 +186,18 @@ public class BridControllder : MonoBehaviour
 
         switch (player.direction)
         {
-            case 1:
+            case Player.RotateDir.Front:
                 // Rotations turn the bird to face the flight direction for each of the four player
                 // directions.
                 transform.rotation = Quaternion.Euler(0, 90, 0);
                 break;
-            case 2:
+            case Player.RotateDir.Right:
                 transform.rotation = Quaternion.Euler(0, 0, 0);
                 break;
-            case 3:
+            case Player.RotateDir.Back:
                 transform.rotation = Quaternion.Euler(0, -90, 0);
                 break;
-            case 4:
+            case Player.RotateDir.Left:
                 transform.rotation = Quaternion.Euler(0, -180, 0);
                 break;
         }
@@ -226,16 +226,16 @@ public class BridControllder : MonoBehaviour
         }
         switch (player.direction)
         {
-            case 1:
+            case Player.RotateDir.Front:
                 transform.rotation = Quaternion.Euler(0, 270, 0);
                 break;
-            case 2:
+            case Player.RotateDir.Right:
                 transform.rotation = Quaternion.Euler(0, 180, 0);
                 break;
-            case 3:
+            case Player.RotateDir.Back:
                 transform.rotation = Quaternion.Euler(0, 90, 0);
                 break;
-            case 4:
+            case Player.RotateDir.Left:
                 transform.rotation = Quaternion.Euler(0, 0, 0);
                 break;
         }

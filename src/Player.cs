@@ -36,7 +36,7 @@ public class Player : MonoBehaviour
     public ObscuredFloat playerHp = 100.0f;
 
     [HideInInspector]
-    public ObscuredInt direction = 1;
+    public ObscuredInt direction = RotateDir.Front;
     // The values of direction: 1 runs along +x, 2 along +z, 3 along -x, 4 along -z.
     public static class Direciton { public const int right = 1, left = 3; }
     public static class RotateDir { public const int Front = 1, Right = 2, Back = 3, Left = 4; }
@@ -651,16 +651,16 @@ public class Player : MonoBehaviour
         // value gives no horizontal movement.
         switch (direction)
         {
-            case 1:
+            case RotateDir.Front:
                 directionControl.x = h * playerSpeed;
                 break;
-            case 2:
+            case RotateDir.Right:
                 directionControl.z = h * playerSpeed;
                 break;
-            case 3:
+            case RotateDir.Back:
                 directionControl.x = h * -playerSpeed;
                 break;
-            case 4:
+            case RotateDir.Left:
                 directionControl.z = h * -playerSpeed;
                 break;
         }

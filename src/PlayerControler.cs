@@ -33,19 +33,19 @@ public class PlayerControler : MonoBehaviour
             // running facings below.
             switch (player.direction)
             {
-                case 1:
+                case Player.RotateDir.Front:
                     transform.rotation = Quaternion.Euler(0, 0, 0);
                     break;
 
-                case 2:
+                case Player.RotateDir.Right:
                     transform.rotation = Quaternion.Euler(0, 270, 0);
                     break;
 
-                case 3:
+                case Player.RotateDir.Back:
                     transform.rotation = Quaternion.Euler(0, 180, 0);
                     break;
 
-                case 4:
+                case Player.RotateDir.Left:
                     transform.rotation = Quaternion.Euler(0, 90, 0);
                     break;
 
@@ -85,7 +85,7 @@ public class PlayerControler : MonoBehaviour
         {
             switch (player.direction)
             {
-                case 1:
+                case Player.RotateDir.Front:
                     // Standing still faces the camera; during a turn, running input does not
                     // change facing.
                     if (player.h == 0.0f && !player.ladderCheck)
@@ -105,7 +105,7 @@ public class PlayerControler : MonoBehaviour
                     break;
 
 
-                case 2:
+                case Player.RotateDir.Right:
                     if (player.h == 0.0f && !player.ladderCheck)
                     {
                         transform.rotation = Quaternion.Euler(0, 90, 0);
@@ -123,7 +123,7 @@ public class PlayerControler : MonoBehaviour
 
                     break;
 
-                case 3:
+                case Player.RotateDir.Back:
                     if (player.h == 0.0f && !player.ladderCheck)
                     {
                         transform.rotation = Quaternion.Euler(0, 0, 0);
@@ -140,7 +140,7 @@ public class PlayerControler : MonoBehaviour
                     }
                     break;
 
-                case 4:
+                case Player.RotateDir.Left:
                     if (player.h == 0.0f && !player.ladderCheck)
                     {
                         transform.rotation = Quaternion.Euler(0, 270, 0);

@@ -31,7 +31,7 @@ public class RotatorColider : MonoBehaviour
                 player.myFloor = 2;
             }
             
-            player.direction = 2;
+            player.direction = Player.RotateDir.Right;
 
             // Values 1 or 5 mark an arrival from below; the player is moved to the fixed start
             // point of floor 2 and the marker is cleared.

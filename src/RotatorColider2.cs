@@ -25,7 +25,7 @@ public class RotatorColider2 : MonoBehaviour
                 player.myFloor = 3;
             }
 
-            player.direction = 3;
+            player.direction = Player.RotateDir.Back;
 
             // Only arrivals marked 2 or 6 get repositioned and start the light; any other marker
             // skips the snap.

@@ -25,7 +25,7 @@ public class RotatorColider3 : MonoBehaviour
                 player.myFloor = 4;
             }
 
-            player.direction = 4;
+            player.direction = Player.RotateDir.Left;
 
             // Arrivals marked 3 or 7 are snapped to the floor 4 start point.
             if ( player.delateNumber == 3 || player.delateNumber == 7)

@@ -23,7 +23,7 @@ public class RotatorColider4 : MonoBehaviour
                 player.myFloor = 5;
             }
 
-            player.direction = 1;
+            player.direction = Player.RotateDir.Front;
 
             // Markers 4 or 8 trigger the snap and start the light.
             if ( player.delateNumber == 4|| player.delateNumber == 8)

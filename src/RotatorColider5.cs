@@ -26,7 +26,7 @@ public class RotatorColider5 : MonoBehaviour
             {
                 player.myFloor = 6;
             }
-            player.direction = 2;
+            player.direction = Player.RotateDir.Right;
 
             if (player.delateNumber == 5)
             {

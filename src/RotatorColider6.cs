@@ -26,7 +26,7 @@ public class RotatorColider6 : MonoBehaviour
                 player.myFloor = 7;
             }
 
-            player.direction = 3;
+            player.direction = Player.RotateDir.Back;
 
             if (player.delateNumber == 6)
             {

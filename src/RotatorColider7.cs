@@ -23,7 +23,7 @@ public class RotatorColider7 : MonoBehaviour
                 player.myFloor = 8;
             }
 
-            player.direction = 4;
+            player.direction = Player.RotateDir.Left;
 
             if ( player.delateNumber==7)
             {

@@ -137,7 +137,7 @@ namespace Game.Tests
 
             float ground = player.transform.position.y;
             Host.Touch("RotatorColider", "Player");
-            Assert.Equal(2, (int)player.direction);
+            Assert.Equal(Player.RotateDir.Right, (int)player.direction);
             Assert.Equal(2, (int)player.myFloor);
             Assert.Equal(6, (int)player.myfloor_int);
             Assert.Equal("(6" + Menu(87) + ")", player.stage_Quest_Achivement.item.setting_floor_current.text);
@@ -157,7 +157,7 @@ namespace Game.Tests
             Assert.InRange(player.transform.position.z - z, 1.8f, 2.3f);
 
             Host.Touch("RotatorColider2", "Player");
-            Assert.Equal(3, (int)player.direction);
+            Assert.Equal(Player.RotateDir.Back, (int)player.direction);
             Assert.Equal(7, (int)player.myfloor_int);
             Assert.Equal(24.67f, player.camraTracking.targetPosition.y);
             Assert.True(Named("stage3").activeSelf);
