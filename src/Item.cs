@@ -590,22 +590,22 @@ public class Item : MonoBehaviour {
             {
                 case "10":
                     chr_Level_Num = int.Parse(character["rows"][0]["character_Level"][0]["Merry_Level"]["N"].ToString());
-                    chr_Ablity_Coin_Plus = (int)Mathf.RoundToInt(random * (chr_Level_Num * 0.05f + 0.05f));
+                    chr_Ablity_Coin_Plus = Mathf.RoundToInt(random * (chr_Level_Num * 0.05f + 0.05f));
                     StartCoroutine(Chr_Coin_Co());
                     break;
                 case "13":
                     chr_Level_Num = int.Parse(character["rows"][0]["character_Level"][0]["King_Level"]["N"].ToString());
-                    chr_Ablity_Coin_Plus = (int)Mathf.RoundToInt(random * (chr_Level_Num * 0.1f + 0.3f));
+                    chr_Ablity_Coin_Plus = Mathf.RoundToInt(random * (chr_Level_Num * 0.1f + 0.3f));
                     StartCoroutine(Chr_Coin_Co());
                     break;
                 case "14":
                     chr_Level_Num = int.Parse(character["rows"][0]["character_Level"][0]["Queen_Level"]["N"].ToString());
-                    chr_Ablity_Coin_Plus = (int)Mathf.RoundToInt(random * (chr_Level_Num * 0.1f + 0.3f));
+                    chr_Ablity_Coin_Plus = Mathf.RoundToInt(random * (chr_Level_Num * 0.1f + 0.3f));
                     StartCoroutine(Chr_Coin_Co());
                     break;
                 case "15":
                     chr_Level_Num = int.Parse(character["rows"][0]["character_Level"][0]["Princess_Level"]["N"].ToString());
-                    chr_Ablity_Coin_Plus = (int)Mathf.RoundToInt(random * (chr_Level_Num * 0.1f + 0.3f));
+                    chr_Ablity_Coin_Plus = Mathf.RoundToInt(random * (chr_Level_Num * 0.1f + 0.3f));
                     StartCoroutine(Chr_Coin_Co());
                     break;
             }

@@ -616,18 +616,18 @@ public class Main_Ad : MonoBehaviour
 
         if (min == 0 && hour == 0)
         {
-            min = (ObscuredInt)(min + 1);
-            timeCount = (ObscuredFloat)(timeCount + (second - 60));
+            min = min + 1;
+            timeCount = timeCount + (second - 60);
         }
         else if (second != 0)
         {
-            timeCount = (ObscuredFloat)(timeCount + (second - 60));
+            timeCount = timeCount + (second - 60);
         }
         map_timer_text.text = string.Format("{0:D2} : {1:D2}", hour,min);
 
         while ((min > -1 && !ad_check) || hour < 0)
         {
-            timeCount = (ObscuredFloat)(timeCount - Time.deltaTime);
+            timeCount = timeCount - Time.deltaTime;
 
             if (timeCount <= -60)
             {
@@ -644,7 +644,7 @@ public class Main_Ad : MonoBehaviour
                 else
                     min--;
 
-                timeCount = (ObscuredFloat)(timeCount + 60);
+                timeCount = timeCount + 60;
 
                 if (min != -2)
                     map_timer_text.text = string.Format("{0:D2} : {1:D2}", hour, min);
@@ -671,18 +671,18 @@ public class Main_Ad : MonoBehaviour
 
         if (min == 0 && hour == 0)
         {
-            min = (ObscuredInt)(min + 1);
-            timeCount = (ObscuredFloat)(timeCount + (second - 60));
+            min = min + 1;
+            timeCount = timeCount + (second - 60);
         }
         else if (second != 0)
         {
-            timeCount = (ObscuredFloat)(timeCount + (second - 60));
+            timeCount = timeCount + (second - 60);
         }
         coin_timer_text.text = string.Format("{0:D2} : {1:D2}", hour, min);
 
         while ((min > -1 && !ad_check) || hour < 0)
         {
-            timeCount = (ObscuredFloat)(timeCount - Time.deltaTime);
+            timeCount = timeCount - Time.deltaTime;
 
             if (timeCount <= -60)
             {
@@ -698,7 +698,7 @@ public class Main_Ad : MonoBehaviour
                 }
                 else
                     min--;
-                timeCount = (ObscuredFloat)(timeCount + 60f);
+                timeCount = timeCount + 60f;
 
                 if (min != -2)
                     coin_timer_text.text = string.Format("{0:D2} : {1:D2}", hour, min);
@@ -725,18 +725,18 @@ public class Main_Ad : MonoBehaviour
 
         if (min == 0 && hour == 0)
         {
-            min = (ObscuredInt)(min + 1);
-            timeCount = (ObscuredFloat)(timeCount + (second - 60));
+            min = min + 1;
+            timeCount = timeCount + (second - 60);
         }
         else if (second != 0)
         {
-            timeCount = (ObscuredFloat)(timeCount + (second - 60));
+            timeCount = timeCount + (second - 60);
         }
         gem_timer_text.text = string.Format("{0:D2} : {1:D2}", hour, min);
 
         while ((min > -1 && !ad_check) || hour < 0)
         {
-            timeCount = (ObscuredFloat)(timeCount - Time.deltaTime);
+            timeCount = timeCount - Time.deltaTime;
 
             if (timeCount <= -60)
             {
@@ -752,7 +752,7 @@ public class Main_Ad : MonoBehaviour
                 }
                 else
                     min--;
-                timeCount = (ObscuredFloat)(timeCount + 60);
+                timeCount = timeCount + 60;
 
                 if (min != -2)
                     gem_timer_text.text = string.Format("{0:D2} : {1:D2}", hour, min);
@@ -779,18 +779,18 @@ public class Main_Ad : MonoBehaviour
 
         if (min == 0 && hour == 0)
         {
-            min = (ObscuredInt)(min + 1);
-            timeCount = (ObscuredFloat)(timeCount + (second - 60f));
+            min = min + 1;
+            timeCount = timeCount + (second - 60f);
         }
         else if (second != 0)
         {
-            timeCount = (ObscuredFloat)(timeCount + (second - 60f));
+            timeCount = timeCount + (second - 60f);
         }
         potion_timer_text.text = string.Format("{0:D2} : {1:D2}", hour, min);
 
         while ((min > -1 && !ad_check) || hour < 0)
         {
-            timeCount = (ObscuredFloat)(timeCount - Time.deltaTime);
+            timeCount = timeCount - Time.deltaTime;
 
             if (timeCount <= -60)
             {
@@ -807,7 +807,7 @@ public class Main_Ad : MonoBehaviour
                 else
                     min--;
 
-                timeCount = (ObscuredFloat)(timeCount + 60);
+                timeCount = timeCount + 60;
 
                 if (min != -2)
                     potion_timer_text.text = string.Format("{0:D2} : {1:D2}", hour, min);

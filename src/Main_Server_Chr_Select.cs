@@ -123,7 +123,7 @@ public class Main_Server_Chr_Select : MonoBehaviour
             gameManager.MoveIntroScene();
             return;
         }
-        inDate = (ObscuredString)bro.GetReturnValuetoJSON()["row"]["inDate"].ToString();
+        inDate = bro.GetReturnValuetoJSON()["row"]["inDate"].ToString();
         nickname.text = bro.GetReturnValuetoJSON()["row"]["nickname"].ToString();
         if (IsHangul(nickname.text))
         {
@@ -135,7 +135,7 @@ public class Main_Server_Chr_Select : MonoBehaviour
         }
         publicTable_Json = BackEnd.Backend.GameInfo.GetPublicContentsByGamerIndate("Public_Info", inDate).GetReturnValuetoJSON();
         // public_inDate identifies the public row that Chr_Change later updates.
-        public_inDate = (ObscuredString)publicTable_Json["rows"][0]["inDate"]["S"].ToString();
+        public_inDate = publicTable_Json["rows"][0]["inDate"]["S"].ToString();
         current_Chr = king_knight;
         // This makes the first Save_Current_Chr capture the hero on display.
         frist_Check = true;
@@ -907,7 +907,7 @@ public class Main_Server_Chr_Select : MonoBehaviour
         // The new HP is the stored "hp" read fresh from the server plus 10 × set_hp_x. For
         // example, 100 with set_hp_x 2 becomes 120. A missing or non-numeric value makes int.Parse
         // throw before anything is written.
-        ObscuredInt new_hp = (ObscuredInt)(int.Parse(BackEnd.Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON()["rows"][0]["hp"]["N"].ToString()) + 10 * (int)mainServer.set_hp_x);
+        ObscuredInt new_hp = int.Parse(BackEnd.Backend.GameInfo.GetPrivateContents("item").GetReturnValuetoJSON()["rows"][0]["hp"]["N"].ToString()) + 10 * (int)mainServer.set_hp_x;
 
         Param chr_Hp_Increase_Param = new Param();
         chr_Hp_Increase_Param.Add("hp", (int)new_hp);

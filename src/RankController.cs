@@ -332,7 +332,7 @@ public class RankController : MonoBehaviour
                     // Fraction part: 0.5 formats as ".50000", and Substring(1) drops the leading dot.
                     // The full text for 125.5 is therefore "02:05:50000", and a whole number of
                     // seconds ends in "00000".
-                    mainServer_Chr.sb.Append(string.Format("{0:#.00000}", (time_1 - (float)((int)time_1))).Substring(1));
+                    mainServer_Chr.sb.Append(string.Format("{0:#.00000}", (time_1 - (int)time_1)).Substring(1));
                 }
 
                 // Maps the loop index to the score label of the same row, so index 0 fills

@@ -273,7 +273,7 @@ public class Setting : MonoBehaviour
             param.Add("SignUp_Type", 1);
             // The new sign-up type is saved, and the cached row read again, so Start and GoogleLogin
             // see the account as linked.
-            Backend.GameInfo.Update("character", (string)mainServer_Chr.inDate2, param);
+            Backend.GameInfo.Update("character", mainServer_Chr.inDate2, param);
             mainServer_Chr.character = Backend.GameInfo.GetPrivateContents("character").GetReturnValuetoJSON();
 
             google_Image.color = new Color(0.6588f, 0.6588f, 0.6588f);

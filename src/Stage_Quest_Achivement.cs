@@ -12,9 +12,9 @@ public class Stage_Quest_Achivement : MonoBehaviour
     {
         // Reads only the first row of the achievement table, so the player must already have a row
         // there or this indexing throws.
-        quest_indate = (ObscuredString)item.quest_Achievements["rows"][0]["inDate"]["S"].ToString();
-        bird_Count = (ObscuredInt)int.Parse(item.quest_Achievements["rows"][0]["Bird_Count"]["N"].ToString());
-        poison_Count = (ObscuredInt)int.Parse(item.quest_Achievements["rows"][0]["Poison_Count"]["N"].ToString());
+        quest_indate = item.quest_Achievements["rows"][0]["inDate"]["S"].ToString();
+        bird_Count = int.Parse(item.quest_Achievements["rows"][0]["Bird_Count"]["N"].ToString());
+        poison_Count = int.Parse(item.quest_Achievements["rows"][0]["Poison_Count"]["N"].ToString());
     }
 
     public void Achievement_Bird_Plus()

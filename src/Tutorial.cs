@@ -88,7 +88,7 @@ public class Tutorial : MonoBehaviour {
 	void Start () {
 		// The stage number in the character data decides which tutorial, if any, runs; int.Parse
 		// throws on non-numeric data.
-		ObscuredFloat stage = (float)int.Parse(mainServer_Chr.character["rows"][0]["stage"]["N"].ToString());
+		ObscuredFloat stage = int.Parse(mainServer_Chr.character["rows"][0]["stage"]["N"].ToString());
 		if(stage == 1){
 			tutorialCheck = false;
 			StartCoroutine(StartTutorial());

@@ -46,7 +46,7 @@ namespace UnityEngine
         /// <summary>Fields the scene leaves empty (null), where a script tests for that.</summary>
         public void Unset(Component script, params string[] fields)
         {
-            foreach (string f in fields) unset.Add(Tuple.Create((Component)script, f));
+            foreach (string f in fields) unset.Add(Tuple.Create(script, f));
         }
 
         /// <summary>The scene's declared component of that type, if it holds one.</summary>
