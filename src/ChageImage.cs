@@ -11,11 +11,11 @@ public class ChageImage : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        StartCoroutine(nukeMethod());
+        StartCoroutine(CycleSprites());
 
     }
 
-    public System.Collections.IEnumerator nukeMethod()
+    public System.Collections.IEnumerator CycleSprites()
     {
         // An empty sprites array makes this loop spin without yielding and freeze the frame.
         while(true)

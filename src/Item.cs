@@ -712,11 +712,11 @@ public class Item : MonoBehaviour {
         // Time말고 일반 기록으로 저장하는 놈들.
         if (!timeCheck)
         {
-            ObscuredFloat time_bc = (int)stage_best_time / 60;
+            ObscuredFloat stage_Best_Minute = (int)stage_best_time / 60;
             sb.Append("BEST ");
-            sb.Append(String.Format("{0:00}", time_bc));
+            sb.Append(String.Format("{0:00}", stage_Best_Minute));
             sb.Append(":");
-            sb.Append(String.Format("{0:00}", (int)stage_best_time - (time_bc * 60)));
+            sb.Append(String.Format("{0:00}", (int)stage_best_time - (stage_Best_Minute * 60)));
             sb.Append(":");
             sb.Append(String.Format("{0:#.00}", stage_best_time - (int)stage_best_time).Substring(1));
             bestTime_Text.text = sb.ToString();

@@ -13,13 +13,13 @@ public class Ladder : MonoBehaviour
         {
             if(player.ladderCheck)
             {
-                Vector3 temp = Vector3.zero;
-                temp.x = this.transform.position.x;
-                temp.z = this.transform.position.z;
+                Vector3 climbPosition = Vector3.zero;
+                climbPosition.x = this.transform.position.x;
+                climbPosition.z = this.transform.position.z;
                 // Only Y comes from the player, so vertical climbing continues while horizontal
                 // drift is removed.
-                temp.y = player.transform.position.y;
-                player.transform.position = temp;
+                climbPosition.y = player.transform.position.y;
+                player.transform.position = climbPosition;
             }
         }
     }

@@ -1708,9 +1708,9 @@ public ObscuredBool review_check = false;
 
             ObscuredFloat decrease_money = float.Parse(item_Json["rows"][0][decrease_coin_or_gem]["N"].ToString());
 
-            ObscuredFloat gem = decrease_money;
+            ObscuredFloat previous_money = decrease_money;
 
-            ObscuredFloat test_coin = float.Parse(item_Json["rows"][0]["coin"]["N"].ToString());
+            ObscuredFloat previous_coin = float.Parse(item_Json["rows"][0]["coin"]["N"].ToString());
 
             if (decrease_money >= consumption)
             {
@@ -2329,7 +2329,7 @@ public ObscuredBool review_check = false;
                         {
                             Param param4 = new Param();
 
-                            Dictionary<string, int> challenge = new Dictionary<string, int>
+                            Dictionary<string, int> character_Dic = new Dictionary<string, int>
                             { {"Black_knight", mainServer_Chr.black_knight }
                             , {"White_knight", mainServer_Chr.white_knight }
                             , {"King's_knight", mainServer_Chr.king_knight }
@@ -2348,7 +2348,7 @@ public ObscuredBool review_check = false;
                             , {"Princess",mainServer_Chr.princess }
                             };
 
-                            param4.Add("character", challenge);
+                            param4.Add("character", character_Dic);
 
                             Backend.GameInfo.Update("item", mainServer_Chr.inDate, param4);
 
@@ -2444,17 +2444,17 @@ public ObscuredBool review_check = false;
 
                 if (decrease_coin_or_gem == "coin")
                 {
-                    param_log.Add("Previous_Coin", (double)gem);
+                    param_log.Add("Previous_Coin", (double)previous_money);
                     param_log.Add("After_Coin", item_Json["rows"][0]["coin"]["N"].ToString());
                     Backend.GameInfo.InsertLog("Purchase_Coin", param_log, callback => { });
 
                 }
                 else
                 {
-                    param_log.Add("Previous_Coin", (double)test_coin);
+                    param_log.Add("Previous_Coin", (double)previous_coin);
                     param_log.Add("After_Coin", item_Json["rows"][0]["coin"]["N"].ToString());
 
-                    param_log.Add("Previous_Gem", (double)gem);
+                    param_log.Add("Previous_Gem", (double)previous_money);
                     param_log.Add("After_Gem", item_Json["rows"][0]["gem"]["N"].ToString());
 
                     Backend.GameInfo.InsertLog("Purchase_Gem", param_log, callback => { });

@@ -80,7 +80,7 @@ public class MainServer_Potion : MonoBehaviour
 
     public void CheckZero() {
         // Dim grey applied to the label, icon and description of an empty potion.
-        Color color512 = new Color(0.33f, 0.33f, 0.33f, 1f);
+        Color grey = new Color(0.33f, 0.33f, 0.33f, 1f);
         Color white = new Color(1f, 1f, 1f, 1f);
 
         // sb is a shared public field. Clearing it first keeps leftover text from being placed in
@@ -93,9 +93,9 @@ public class MainServer_Potion : MonoBehaviour
         // changing it here too.
         if (blue_potion_text.text == "x 0")
         {
-            blue_potion_text.color = color512;
-            blue_potion_Image.color = color512;
-            blue_potion_explain_text.color = color512;
+            blue_potion_text.color = grey;
+            blue_potion_Image.color = grey;
+            blue_potion_explain_text.color = grey;
             // Each potion has its own "empty" note: menu rows 117 to 121, in potion order. The
             // nation index selects the language column.
             blue_potion_explain_text.text = GameManager.gameManager.menu[117][GameManager.gameManager.nation].ToString();
@@ -126,9 +126,9 @@ public class MainServer_Potion : MonoBehaviour
 
         if (orange_potion_text.text == "x 0")
         {
-            orange_potion_text.color = color512;
-            orange_potion_Image.color = color512;
-            orange_potion_explain_text.color = color512;
+            orange_potion_text.color = grey;
+            orange_potion_Image.color = grey;
+            orange_potion_explain_text.color = grey;
             orange_potion_explain_text.text = GameManager.gameManager.menu[118][GameManager.gameManager.nation].ToString();
             orange_potion_Shadow.enabled = false;
         }
@@ -152,9 +152,9 @@ public class MainServer_Potion : MonoBehaviour
 
         if (red_potion_text.text == "x 0")
         {
-            red_potion_text.color = color512;
-            red_potion_Image.color = color512;
-            red_potion_explain_text.color = color512;
+            red_potion_text.color = grey;
+            red_potion_Image.color = grey;
+            red_potion_explain_text.color = grey;
             red_potion_explain_text.text = GameManager.gameManager.menu[119][GameManager.gameManager.nation].ToString();
             red_potion_Shadow.enabled = false;
         }
@@ -177,9 +177,9 @@ public class MainServer_Potion : MonoBehaviour
 
         if (purple_potion_text.text == "x 0")
         {
-            purple_potion_text.color = color512;
-            purple_potion_Image.color = color512;
-            purple_potion_explain_text.color = color512;
+            purple_potion_text.color = grey;
+            purple_potion_Image.color = grey;
+            purple_potion_explain_text.color = grey;
             purple_potion_explain_text.text = GameManager.gameManager.menu[120][GameManager.gameManager.nation].ToString();
             purple_potion_Shadow.enabled = false;
         }
@@ -203,9 +203,9 @@ public class MainServer_Potion : MonoBehaviour
 
         if (rainbow_potion_text.text == "x 0")
         {
-            rainbow_potion_text.color = color512;
-            rainbow_potion_Image.color = color512;
-            rainbow_potion_explain_text.color = color512;
+            rainbow_potion_text.color = grey;
+            rainbow_potion_Image.color = grey;
+            rainbow_potion_explain_text.color = grey;
             rainbow_potion_explain_text.text = GameManager.gameManager.menu[121][GameManager.gameManager.nation].ToString();
             rainbow_potion_Shadow.enabled = false;
         }
