@@ -183,9 +183,7 @@ public class Intro : MonoBehaviour
     {
         if (PlayGamesPlatform.Instance.localUser.authenticated)
         {
-            string _IDtoken = PlayGamesPlatform.Instance.GetIdToken();
-
-            return _IDtoken;
+            return PlayGamesPlatform.Instance.GetIdToken();
 
         }
         else

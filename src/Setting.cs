@@ -298,9 +298,7 @@ public class Setting : MonoBehaviour
     {
         if (GooglePlayGames.PlayGamesPlatform.Instance.localUser.authenticated)
         {
-            string _IDtoken = GooglePlayGames.PlayGamesPlatform.Instance.GetIdToken();
-
-            return _IDtoken;
+            return GooglePlayGames.PlayGamesPlatform.Instance.GetIdToken();
         }
         else
         {

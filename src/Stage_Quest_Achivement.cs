@@ -51,30 +51,30 @@ public class Stage_Quest_Achivement : MonoBehaviour
         param.Add("Quest_State", 2);
         // This call is synchronous and blocks the frame until the server replies; the result is
         // not checked.
-        var bro = Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
+        Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
     }
     public void Quest_2_Clear()
     {
         Param param = new Param();
         param.Add("Quest_State", 4);
-        var bro = Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
+        Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
     }
     public void Quest_3_Clear()
     {
         Param param = new Param();
         param.Add("Quest_State", 6);
-        var bro = Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
+        Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
     }
     public void Quest_4_Clear()
     {
         Param param = new Param();
         param.Add("Quest_State", 8);
-        var bro = Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
+        Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
     }
     public void Quest_5_Clear()
     {
         Param param = new Param();
         param.Add("Quest_State", 10);
-        var bro = Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
+        Backend.GameInfo.Update("Quest_Achievements", quest_indate, param);
     }
 }
